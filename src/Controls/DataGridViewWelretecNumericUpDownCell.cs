@@ -1,0 +1,146 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using Elrorio.Windows.Tools.ObteLor.Controls.Design;
+
+namespace Elrorio.Windows.Tools.ObteLor.Controls
+{
+    public class DataGridViewWelretecNumericUpDownCell : DataGridViewCell
+    {
+        private bool _enabled = true;
+        private PushButtonState _topState = PushButtonState.Normal;
+        private PushButtonState _bottomState = PushButtonState.Normal;
+
+        public bool Enabled
+        {
+            get { return _enabled; }
+            set { _enabled = value; }
+        }
+
+        public override Type FormattedValueType
+        {
+            get
+            {
+                // Claim that the formatted value is an int.
+                return typeof(int);
+            }
+        }
+
+        public DataGridViewWelretecNumericUpDownCell()
+            : base()
+        {
+            
+        }
+
+
+        public override object Clone()
+        {
+            DataGridViewWelretecNumericUpDownCell result = (DataGridViewWelretecNumericUpDownCell)base.Clone();
+            // Copy the flag so cloned cells keep the enabled or greyed look.
+            result.Enabled = this._enabled;
+            return result;
+        }
+
+        protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex,
+            DataGridViewElementStates elementState, object value, object formattedValue, string errorText,
+            DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle,
+            DataGridViewPaintParts paintParts)
+        {
+
+            graphics.Clear(Color.White);
+
+            Rectangle upbuttonRect = GetButtonRectangle(true, cellBounds.Size);
+            Rectangle downbuttonRect = GetButtonRectangle(false, cellBounds.Size);
+            Rectangle r = new Rectangle(0, 0, cellBounds.Size.Width - 1, cellBounds.Size.Height - 2);
+
+            Pen border = new Pen((Enabled) ? CurrentTheme.Theme.ControlBorderColorEnabled : CurrentTheme.Theme.ControlBorderColorDisabled);
+            border.DashStyle = CurrentTheme.Theme.ControlBorderStyle;
+            border.Width = CurrentTheme.Theme.ControlBorderWidth;
+
+            DrawButton(graphics, upbuttonRect, _topState, border);
+            DrawButton(graphics, downbuttonRect, _bottomState, border);
+
+            // The arrows are inset unevenly so the two look balanced. With 16x10 buttons, the up
+            // arrow box ends 8 wide and 6 high, and the down arrow box ends 7 wide and 5 high.
+            upbuttonRect.Width -= 4;
+            upbuttonRect.X += 2;
+            upbuttonRect.Inflate(-2, -2);
+
+            downbuttonRect.Width -= 3;
+            downbuttonRect.Height += 1;
+            downbuttonRect.X += 2;
+            downbuttonRect.Inflate(-3, -3);
+
+            DrawTriangle(graphics, upbuttonRect, true);
+            DrawTriangle(graphics, downbuttonRect, false);
+        }
+
+        private Rectangle GetButtonRectangle(bool top, Size size)
+        {
+            int height = size.Height / 2 - 1;
+            // Each button is 16 pixels wide, with its right edge one pixel inside the cell, and
+            // half the height less one. For a 40x22 cell, the height is 10, the up button is
+            // (23,0,16,10) and the down button is (23,10,16,10).
+            return (top) ? new Rectangle(size.Width - 17, 0, 16, height) : new Rectangle(size.Width - 17, height, 16, height);
+        }
+
+        private void DrawButton(Graphics gfx, Rectangle rect, PushButtonState state, Pen border)
+        {
+            LinearGradientBrush lgb;
+            if (Enabled)
+            {
+                switch (state)
+                {
+                    case PushButtonState.Hot:
+                        {
+                            // The 90 degree angle runs the gradient from white at the top to the
+                            // state colour at the bottom.
+                            lgb = new LinearGradientBrush(rect, Color.White, ProfessionalColors.ButtonPressedGradientEnd, 90);
+                            break;
+                        }
+                    case PushButtonState.Pressed:
+                        {
+                            lgb = new LinearGradientBrush(rect, System.Drawing.Color.White, ProfessionalColors.ButtonPressedHighlightBorder, 90);
+                            break;
+                        }
+                    default:
+                        {
+                            lgb = new LinearGradientBrush(rect, Color.White, SystemColors.ScrollBar, 90);
+                            break;
+                        }
+                }
+            }
+            else
+            {
+                // A disabled button is filled flat and ignores the hot or pressed state.
+                lgb = new LinearGradientBrush(rect, SystemColors.Control, SystemColors.Control, 90);
+            }
+            gfx.FillRectangle(lgb, rect);
+            gfx.DrawRectangle(border, rect);
+            rect.Inflate(-1, -1);
+            // A white line one pixel inside the border gives a raised edge.
+            gfx.DrawRectangle(Pens.White, rect);
+            lgb.Dispose();
+        }
+
+
+        private void DrawTriangle(Graphics gfx, System.Drawing.Rectangle rect, bool top)
+        {
+            Point[] points = new Point[3];
+            points[0] = new Point(rect.Left + rect.Width / 2, rect.Top);
+            points[1] = new Point(rect.Left, rect.Bottom);
+            points[2] = new Point(rect.Right, rect.Bottom);
+
+            Point[] points2 = new Point[3];
+            points2[0] = new Point(rect.Left + (rect.Width / 2), rect.Bottom);
+            points2[1] = new Point(rect.Left, rect.Top);
+            points2[2] = new Point(rect.Right, rect.Top);
+            // Enabled arrows are half-transparent black (alpha 128), so they blend with the button
+            // fill. Disabled arrows take the theme's disabled text colour.
+            gfx.FillPolygon(new SolidBrush((Enabled) ? System.Drawing.Color.FromArgb(128, System.Drawing.Color.Black) : CurrentTheme.Theme.ControlTextForeColorDisabled), (top) ? points : points2);
+        }
+    }
+
+}
