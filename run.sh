@@ -1,0 +1,41 @@
+#!/usr/bin/env bash
+# Builds the library and its tests with the dotnet SDK and runs the tests with Mono under Xvfb.
+#   ./run.sh test    build everything and run the tests
+# The Debian packages it needs are installed when they are missing.
+set -euo pipefail
+cd "$(dirname "$0")"
+
+packages=(mono-devel xvfb xauth libgdiplus libgl1-mesa-dri libglx-mesa0)
+missing=()
+for package in "${packages[@]}"; do
+    dpkg -s "$package" >/dev/null 2>&1 || missing+=("$package")
+done
+if [ ${#missing[@]} -gt 0 ]; then
+    sudo=$([ "$(id -u)" = 0 ] || echo sudo)
+    $sudo apt-get update -q
+    DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -q "${missing[@]}"
+fi
+
+tests=tests/Elrorio.Windows.Tools.ObteLor.Tests
+dotnet build "$tests" -c Release -nologo -v q
+
+case "${1:-test}" in
+test)
+    packages_dir=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+    runner="$packages_dir/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+    log=$(mktemp)
+    status=0
+    xvfb-run -a -s "-screen 0 1024x768x24" mono "$runner" \
+        "$tests/bin/Release/net48/Elrorio.Windows.Tools.ObteLor.Tests.dll" -noshadow -parallel none \
+        | tee "$log" || status=$?
+    # xunit's summary as the plain closing line: "N passed, N failed, N skipped".
+    sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$log" |
+        { read -r total errors failed skipped && echo "tests: $((total - errors - failed - skipped)) passed, $((errors + failed)) failed, $skipped skipped"; }
+    rm -f "$log"
+    exit $status
+    ;;
+*)
+    echo "usage: ./run.sh test" >&2
+    exit 2
+    ;;
+esac

@@ -1,0 +1,99 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Elrorio.Windows.Tools.ObteLor.Controls;
+using Elrorio.Windows.Tools.ObteLor.Controls.Design;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Elrorio.Windows.Tools.ObteLor.Tests
+{
+    public class ThemeTests
+    {
+        [Fact]
+        public void SavedThemeOpensWithTheSameColoursFontAndSettings()
+        {
+            WelretecTheme theme = new WelretecTheme();
+            theme.ControlSelectionTextForeColor = Color.Crimson;
+            theme.ButtonBackColorEnabled = SystemColors.HotTrack;
+            theme.ControlSelectionForeColor = Color.FromArgb(80, 10, 20, 30);
+            theme.Font = new Font(FontFamily.GenericSerif, 11.5f, FontStyle.Italic, GraphicsUnit.Pixel);
+            theme.ControlCornerRadius = 3;
+            theme.ControlSelectionStyle = SelectionRenderStyle.Rounded;
+            string path = Path.GetTempFileName();
+            try
+            {
+                theme.SaveTheme(path);
+                WelretecTheme opened = theme.OpenTheme(path);
+
+                Assert.Equal(Color.Crimson, opened.ControlSelectionTextForeColor);
+                Assert.Equal(SystemColors.HotTrack, opened.ButtonBackColorEnabled);
+                Assert.Equal(Color.FromArgb(80, 10, 20, 30), opened.ControlSelectionForeColor);
+                Assert.Equal(Color.Empty, opened.ControlTextBackColorEnabled);
+                Assert.Equal(theme.Font.FontFamily.Name, opened.Font.FontFamily.Name);
+                Assert.Equal(11.5f, opened.Font.Size);
+                Assert.Equal(FontStyle.Italic, opened.Font.Style);
+                Assert.Equal(GraphicsUnit.Pixel, opened.Font.Unit);
+                Assert.Equal(3, opened.ControlCornerRadius);
+                Assert.Equal(SelectionRenderStyle.Rounded, opened.ControlSelectionStyle);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void OpeningAMissingFileOrAnotherXmlThrows()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(path, "<NotATheme />");
+                WelretecTheme theme = new WelretecTheme();
+                Assert.Throws<InvalidOperationException>(() => theme.OpenTheme(path));
+                File.Delete(path);
+                Assert.Throws<FileNotFoundException>(() => theme.OpenTheme(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    
+        [Fact]
+        public void ReplacingOrChangingTheThemeReachesRegisteredControlsUntilRemoved()
+        {
+            WelretecTheme original = CurrentTheme.Theme;
+            WelretecButton button = new WelretecButton();
+            Form form = Ui.Show(button);
+            int invalidated = 0;
+            button.Invalidated += delegate { invalidated++; };
+            try
+            {
+                WelretecTheme replacement = new WelretecTheme();
+                CurrentTheme.Theme = replacement;
+                Assert.Same(replacement, CurrentTheme.Theme);
+                Assert.Equal(1, invalidated);
+
+                original.ButtonStyle = ButtonRenderStyle.Flat;
+                Assert.Equal(1, invalidated);
+                replacement.ButtonStyle = ButtonRenderStyle.Flat;
+                Assert.Equal(2, invalidated);
+
+                CurrentTheme.RemoveThemeEvenetHandlers(button);
+                replacement.ButtonStyle = ButtonRenderStyle.Rounded;
+                CurrentTheme.Theme = original;
+                Assert.Equal(2, invalidated);
+            }
+            finally
+            {
+                CurrentTheme.Theme = original;
+                form.Dispose();
+            }
+        }
+    }
+}
