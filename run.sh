@@ -17,7 +17,7 @@ if [ ${#missing[@]} -gt 0 ]; then
 fi
 
 tests=tests/Elrorio.Windows.Tools.ObteLor.Tests
-dotnet build "$tests" -c Release -nologo -v q
+dotnet build "$tests" -c Release -nologo -v q -clp:ErrorsOnly
 
 case "${1:-test}" in
 test)

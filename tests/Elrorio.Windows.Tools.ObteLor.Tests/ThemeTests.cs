@@ -79,21 +79,49 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
                 Assert.Same(replacement, CurrentTheme.Theme);
                 Assert.Equal(1, invalidated);
 
-                original.ButtonStyle = ButtonRenderStyle.Flat;
+                original.ButtonTextStyle = TextRenderStyle.Outlined;
                 Assert.Equal(1, invalidated);
-                replacement.ButtonStyle = ButtonRenderStyle.Flat;
+                replacement.ButtonTextStyle = TextRenderStyle.Outlined;
                 Assert.Equal(2, invalidated);
 
                 CurrentTheme.RemoveThemeEvenetHandlers(button);
-                replacement.ButtonStyle = ButtonRenderStyle.Rounded;
+                replacement.ButtonTextStyle = TextRenderStyle.Standard;
                 CurrentTheme.Theme = original;
                 Assert.Equal(2, invalidated);
             }
             finally
             {
+                original.ButtonTextStyle = TextRenderStyle.EmbossedBold;
                 CurrentTheme.Theme = original;
                 form.Dispose();
             }
+        }
+    
+        [Fact]
+        public void CloneIsASeparateThemeWithTheSameSettings()
+        {
+            WelretecTheme theme = new WelretecTheme();
+            theme.Name = "Mine";
+            theme.ControlBorderColorEnabled = Color.Orange;
+            theme.GroupBoxBackColorAngle = 45f;
+            theme.Font = new Font(FontFamily.GenericSansSerif, 12f, FontStyle.Bold);
+            int changes = 0;
+            theme.PropertyChanged += delegate { changes++; };
+
+            WelretecTheme clone = theme.Clone();
+
+            Assert.NotSame(theme, clone);
+            Assert.Equal("Mine", clone.Name);
+            Assert.Equal(Color.Orange, clone.ControlBorderColorEnabled);
+            Assert.Equal(45f, clone.GroupBoxBackColorAngle);
+            Assert.Equal(12f, clone.Font.Size);
+            Assert.Equal(FontStyle.Bold, clone.Font.Style);
+
+            clone.ControlBorderColorEnabled = Color.Blue;
+            clone.Font = new Font(FontFamily.GenericSansSerif, 7f);
+            Assert.Equal(Color.Orange, theme.ControlBorderColorEnabled);
+            Assert.Equal(12f, theme.Font.Size);
+            Assert.Equal(0, changes);
         }
     }
 }
