@@ -49,15 +49,26 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             DataGridViewPaintParts paintParts)
         {
 
-            graphics.Clear(Color.White);
+            // Everything is painted inside this cell's own bounds in the grid.
+            graphics.FillRectangle(Brushes.White, cellBounds);
 
             Rectangle upbuttonRect = GetButtonRectangle(true, cellBounds.Size);
             Rectangle downbuttonRect = GetButtonRectangle(false, cellBounds.Size);
-            Rectangle r = new Rectangle(0, 0, cellBounds.Size.Width - 1, cellBounds.Size.Height - 2);
+            upbuttonRect.Offset(cellBounds.Location);
+            downbuttonRect.Offset(cellBounds.Location);
+            Rectangle r = new Rectangle(cellBounds.X, cellBounds.Y, cellBounds.Size.Width - 1, cellBounds.Size.Height - 2);
 
             Pen border = new Pen((Enabled) ? CurrentTheme.Theme.ControlBorderColorEnabled : CurrentTheme.Theme.ControlBorderColorDisabled);
             border.DashStyle = CurrentTheme.Theme.ControlBorderStyle;
             border.Width = CurrentTheme.Theme.ControlBorderWidth;
+
+            graphics.DrawRectangle(border, r);
+            // The value is written left of the buttons, in the theme's text style.
+            Rectangle textRect = new Rectangle(cellBounds.X + 2, cellBounds.Y, cellBounds.Width - 19, cellBounds.Height);
+            CurrentTheme.Theme.DrawStyledText(graphics, DataGridView.Font, Convert.ToString(formattedValue), StringAlignment.Near, textRect,
+                CurrentTheme.Theme.ControlTextStyle,
+                (Enabled) ? CurrentTheme.Theme.ControlTextForeColorEnabled : CurrentTheme.Theme.ControlTextForeColorDisabled,
+                (Enabled) ? CurrentTheme.Theme.ControlTextBackColorEnabled : CurrentTheme.Theme.ControlTextBackColorDisabled);
 
             DrawButton(graphics, upbuttonRect, _topState, border);
             DrawButton(graphics, downbuttonRect, _bottomState, border);
@@ -82,7 +93,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             int height = size.Height / 2 - 1;
             // Each button is 16 pixels wide, with its right edge one pixel inside the cell, and
             // half the height less one. For a 40x22 cell, the height is 10, the up button is
-            // (23,0,16,10) and the down button is (23,10,16,10).
+            // (23,0,16,10) and the down button is (23,10,16,10), relative to the cell.
             return (top) ? new Rectangle(size.Width - 17, 0, 16, height) : new Rectangle(size.Width - 17, height, 16, height);
         }
 

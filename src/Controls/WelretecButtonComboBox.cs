@@ -138,11 +138,12 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         private string _toolTipTitle = string.Empty;									// The tooltip title
 
         /// <summary>
-        /// Inializes a new WelretecButtonComboBox, nothing else.
+        /// Inializes a new WelretecButtonComboBox and joins the button's click to ButtonClick.
         /// </summary>
         public WelretecButtonComboBox()
         {
             InitializeComponent();
+            btnMain.Click += delegate { OnButtonClick(); };
         }
         /// <summary>
         /// Call this method to invoke the button click event.

@@ -1,11 +1,12 @@
 using System.ComponentModel;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Elrorio.Windows.Tools.ObteLor.Controls
 {
     /// <summary>
-    /// Tree view for the folder passed to the constructor; UpdateTree and RefreshTree have no body
-    /// yet.
+    /// Tree view for the folder passed to the constructor: a node for that folder and, under each
+    /// folder node, a node per subfolder and per file. RefreshTree fills it.
     /// </summary>
     public class WelretecFileTree : TreeView
     {
@@ -22,12 +23,22 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
         private void UpdateTree()
         {
+            AddFolder(Nodes, new DirectoryInfo(_root));
+        }
 
+        private void AddFolder(TreeNodeCollection nodes, DirectoryInfo folder)
+        {
+            TreeNode node = nodes.Add(folder.Name);
+            foreach (DirectoryInfo subfolder in folder.GetDirectories())
+                AddFolder(node.Nodes, subfolder);
+            foreach (FileInfo file in folder.GetFiles())
+                node.Nodes.Add(file.Name);
         }
 
         public void RefreshTree()
         {
-
+            Nodes.Clear();
+            UpdateTree();
         }
 
         protected override void Dispose(bool disposing)

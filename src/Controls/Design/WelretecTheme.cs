@@ -1803,9 +1803,14 @@ private void OnPropertyChanged()
 if (PropertyChanged != null)
 PropertyChanged(this, new PropertyChangedEventArgs(""));
 }
+/// <summary>
+/// The copy holds every setting of this theme, its own font holder and no PropertyChanged handlers.
+/// </summary>
 public WelretecTheme Clone()
 {
-WelretecTheme ret = new WelretecTheme();
+WelretecTheme ret = (WelretecTheme)MemberwiseClone();
+ret.PropertyChanged = null;
+ret._controlFont = (XmlFont)(Font)_controlFont.Font.Clone();
 return ret;
 }
 /// <summary>
