@@ -25,7 +25,9 @@ test)
     runner="$packages_dir/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
     log=$(mktemp)
     status=0
-    xvfb-run -a -s "-screen 0 1024x768x24" mono "$runner" \
+    # Mesa's softpipe rasterizer: llvmpipe's JIT stops with an illegal instruction on some
+    # arm64 machines (this one among them), softpipe draws the same without a JIT.
+    GALLIUM_DRIVER=softpipe xvfb-run -a -s "-screen 0 1024x768x24" mono "$runner" \
         "$tests/bin/Release/net48/Elrorio.Windows.Tools.ObteLor.Tests.dll" -noshadow -parallel none \
         | tee "$log" || status=$?
     # xunit's summary as the plain closing line: "N passed, N failed, N skipped".

@@ -18,6 +18,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects
     }
 
     Dictionary<int, OpenGLTexture> _textures = new Dictionary<int, OpenGLTexture>();
+    List<Line> _lineCache = new List<Line>();
 
     /// <summary>
     /// This starting value is not sent to OpenGL, so the OpenGL state matches _blendMode only after
@@ -188,17 +189,31 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects
       OpenGL.glClear(GLBufferType.Color);
     }
 
+    /// <summary>
+    /// Add a line to the cache that the next DrawLineBatch draws
+    /// </summary>
     public void DrawLineCache(int x1, int y1, int x2, int y2, Color color)
     {
+      _lineCache.Add(new Line(new Point(x1, y1), new Point(x2, y2), color));
     }
 
+    /// <summary>
+    /// Draw every cached line in its colour, panned by the offset, and empty the cache
+    /// </summary>
     public void DrawLineBatch()
     {
       OpenGL.glBindTexture(GLTextureType.Texture2D, 0);
       OpenGL.glDisable(GLOptionType.Texture2D);
       OpenGL.glPolygonMode(GLPolygonFaceMode.Back, GLPolygonMode.Line);
       OpenGL.glBegin(GLPrimativeType.Lines);
+      foreach (Line line in _lineCache)
+      {
+        OpenGL.glColor4(line.Color);
+        OpenGL.glVertex2f(line.Start.X - _offsetX, line.Start.Y - _offsetY);
+        OpenGL.glVertex2f(line.End.X - _offsetX, line.End.Y - _offsetY);
+      }
       OpenGL.glEnd();
+      _lineCache.Clear();
     }
 
     /// <summary>
@@ -223,7 +238,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects
       OpenGL.glEnable(GLOptionType.LineStipple);
       // A repeat factor of 1 maps each pattern bit to one pixel.
       OpenGL.glLineStipple(1, stipple);
-      DrawRectangle(rectangle, color, true);
+      // Line stipple applies to the outline only, so the rectangle is drawn unfilled.
+      DrawRectangle(rectangle, color, false);
       OpenGL.glDisable(GLOptionType.LineStipple);
     }
 
@@ -289,6 +305,20 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects
     /// <param name="outline">Draw outline</param>
     public void DrawTriangle(System.Drawing.Point[] points, Color color, bool outline)
     {
+      // Fewer than three points draws nothing, and points past the third are ignored.
+      if (points.Length < 3)
+        return;
+
+      OpenGL.glBindTexture(GLTextureType.Texture2D, 0);
+      OpenGL.glDisable(GLOptionType.Texture2D);
+      OpenGL.glPolygonMode(GLPolygonFaceMode.FrontAndBack, outline ? GLPolygonMode.Line : GLPolygonMode.Fill);
+      OpenGL.glColor4(color);
+
+      OpenGL.glBegin(GLPrimativeType.Triangles);
+      OpenGL.glVertex2f(points[0].X, points[0].Y);
+      OpenGL.glVertex2f(points[1].X, points[1].Y);
+      OpenGL.glVertex2f(points[2].X, points[2].Y);
+      OpenGL.glEnd();
     }
 
     /// <summary>

@@ -111,11 +111,11 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects
       {
         for (int x = 0; x < pixels.GetLength(0); x++)
         {
-          // The bytes of each int are written from most significant to least significant.
-          texture[j] = (byte)((pixels[x, y] >> 24) & 0xFF);
-          texture[j + 1] = (byte)((pixels[x, y] >> 16) & 0xFF);
-          texture[j + 2] = (byte)((pixels[x, y] >> 8) & 0xFF);
-          texture[j + 3] = (byte)(pixels[x, y] & 0xFF);
+          // Each int is ARGB (Color.ToArgb); glTexImage2D reads the bytes as R, G, B, A.
+          texture[j] = (byte)((pixels[x, y] >> 16) & 0xFF);
+          texture[j + 1] = (byte)((pixels[x, y] >> 8) & 0xFF);
+          texture[j + 2] = (byte)(pixels[x, y] & 0xFF);
+          texture[j + 3] = (byte)((pixels[x, y] >> 24) & 0xFF);
           j += 4;
         }
       }

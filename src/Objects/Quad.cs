@@ -33,12 +33,12 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects
 			this._vertices[1] = new System.Drawing.PointF(copyRect.Width + _vertices[0].X, position.Y);
 			this._vertices[2] = new System.Drawing.PointF(copyRect.Width + _vertices[0].X, copyRect.Height + _vertices[0].Y);
 			this._vertices[3] = new System.Drawing.PointF(position.X, copyRect.Height + _vertices[0].Y);
-			// Dividing by texture size turns pixels into 0..1 coordinates. Example: X=32, Width=32
-			// on a 128-wide texture gives u from 0.25 to 0.5.
-			float x = (float)(copyRect.X / texture.Width * 1.0);
-			float y = (float)(copyRect.Y / texture.Height * 1.0);
-			float width = (float)(copyRect.Right / texture.Width * 1.0);
-			float height = (float)(copyRect.Bottom / texture.Height * 1.0);
+			// Dividing by the uploaded (padded) texture size turns pixels into 0..1 coordinates.
+			// Example: X=32, Width=32 on a 128-wide texture gives u from 0.25 to 0.5.
+			float x = (float)(copyRect.X / texture.TextureWidth * 1.0);
+			float y = (float)(copyRect.Y / texture.TextureHeight * 1.0);
+			float width = (float)(copyRect.Right / texture.TextureWidth * 1.0);
+			float height = (float)(copyRect.Bottom / texture.TextureHeight * 1.0);
 			this._textureCoordinates[0] = new System.Drawing.PointF(x, y);
 			// Scale multiplies only the right and bottom coordinates; the left and top ones stay
 			// unscaled.
