@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
-# Builds the library and its tests with the dotnet SDK and runs the tests with Mono under Xvfb.
+# Builds the library, its tests and the user32 stand-in, and runs the tests with Mono under Xvfb.
 #   ./run.sh test    build everything and run the tests
 # The Debian packages it needs are installed when they are missing.
 set -euo pipefail
 cd "$(dirname "$0")"
 
-packages=(mono-devel xvfb xauth libgdiplus libgl1-mesa-dri libglx-mesa0)
+packages=(mono-devel xvfb xauth libgdiplus libgl1-mesa-dri libglx-mesa0 gcc)
 missing=()
 for package in "${packages[@]}"; do
     dpkg -s "$package" >/dev/null 2>&1 || missing+=("$package")
@@ -15,6 +15,11 @@ if [ ${#missing[@]} -gt 0 ]; then
     $sudo apt-get update -q
     DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -q "${missing[@]}"
 fi
+
+# The user32 stand-in (stubs/user32): Mono finds libuser32.so on LD_LIBRARY_PATH.
+mkdir -p stubs/user32/bin
+gcc -shared -fPIC -O2 -Wall -o stubs/user32/bin/libuser32.so stubs/user32/user32.c
+export LD_LIBRARY_PATH="$PWD/stubs/user32/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 
 tests=tests/Elrorio.Windows.Tools.ObteLor.Tests
 dotnet build "$tests" -c Release -nologo -v q -clp:ErrorsOnly
