@@ -1,6 +1,9 @@
 #!/usr/bin/env bash
-# Builds the library, its tests and the user32 stand-in, and runs the tests with Mono under Xvfb.
-#   ./run.sh test    build everything and run the tests
+# Builds the library, its tests, its example and the user32 stand-in with the dotnet SDK and gcc,
+# then runs them with Mono:
+#   ./run.sh test                build everything and run the tests under Xvfb
+#   ./run.sh example [folder]    build everything and start the example (under Xvfb when there is
+#                                no display); the file tree shows the folder, else the current one
 # The Debian packages it needs are installed when they are missing.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -22,7 +25,8 @@ gcc -shared -fPIC -O2 -Wall -o stubs/user32/bin/libuser32.so stubs/user32/user32
 export LD_LIBRARY_PATH="$PWD/stubs/user32/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 
 tests=tests/Elrorio.Windows.Tools.ObteLor.Tests
-dotnet build "$tests" -c Release -nologo -v q -clp:ErrorsOnly
+dotnet build "$tests" -c Release -nologo -v q "-clp:ErrorsOnly;NoSummary"
+dotnet build example -c Release -nologo -v q "-clp:ErrorsOnly;NoSummary"
 
 case "${1:-test}" in
 test)
@@ -41,8 +45,17 @@ test)
     rm -f "$log"
     exit $status
     ;;
+example)
+    shift
+    example=example/bin/Release/net48/Elrorio.Windows.Tools.ObteLor.Example.exe
+    if [ -n "${DISPLAY:-}" ]; then
+        exec mono "$example" "$@"
+    else
+        exec xvfb-run -a -s "-screen 0 1280x800x24" mono "$example" "$@"
+    fi
+    ;;
 *)
-    echo "usage: ./run.sh test" >&2
+    echo "usage: ./run.sh test | ./run.sh example [folder]" >&2
     exit 2
     ;;
 esac
