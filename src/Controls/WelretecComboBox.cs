@@ -47,6 +47,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.SuspendLayout();
 
             this.ItemHeight = 22;

@@ -69,6 +69,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.SuspendLayout();
             this.ResumeLayout(false);
         }

@@ -805,6 +805,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 		/// </summary>
 		private void InitializeComponent()
 		{
+			components = new Container();
 			SuspendLayout();
 			
 			BackColor = Color.Transparent;

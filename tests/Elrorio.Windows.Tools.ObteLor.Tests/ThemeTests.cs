@@ -123,5 +123,28 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
             Assert.Equal(12f, theme.Font.Size);
             Assert.Equal(0, changes);
         }
+    
+        [Fact]
+        public void DisposedControlsAreUnregistered()
+        {
+            WelretecTheme theme = new WelretecTheme();
+            using (Ui.UseTheme(theme))
+            {
+                Control[] controls =
+                {
+                    new WelretecButton(), new WelretecCheckBox(), new WelretecComboBox(), new WelretecListBox(),
+                    new WelretecCheckedListBox(), new WelretecNumericUpDown(), new WelretecTrackNumericUpDown(),
+                    new WelretecGroupBox(), new WelretecTabbedGroupBox(), new WelretecCheckedTabbedGroupBox(),
+                    new WelretecPanel(), new WelretecOptimizedPanel()
+                };
+                foreach (Control control in controls)
+                    control.Dispose();
+
+                PropertyChangedEventHandler handlers = (PropertyChangedEventHandler)Ui.Field(theme, "PropertyChanged");
+                if (handlers != null)
+                    foreach (Delegate handler in handlers.GetInvocationList())
+                        Assert.DoesNotContain(handler.Target, controls);
+            }
+        }
     }
 }

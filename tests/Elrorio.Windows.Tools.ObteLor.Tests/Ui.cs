@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using Elrorio.Windows.Tools.ObteLor.Controls.Design;
 
 namespace Elrorio.Windows.Tools.ObteLor.Tests
 {
@@ -23,6 +24,29 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
             form.Show();
             Pump();
             return form;
+        }
+
+        /// <summary>
+        /// Makes the theme current until the result is disposed.
+        /// </summary>
+        public static IDisposable UseTheme(WelretecTheme theme)
+        {
+            return new ThemeScope(theme);
+        }
+
+        private sealed class ThemeScope : IDisposable
+        {
+            private readonly WelretecTheme _previous = CurrentTheme.Theme;
+
+            public ThemeScope(WelretecTheme theme)
+            {
+                CurrentTheme.Theme = theme;
+            }
+
+            public void Dispose()
+            {
+                CurrentTheme.Theme = _previous;
+            }
         }
 
         public static void Pump()
@@ -73,6 +97,17 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
             info.Invoke(target, args);
         }
 
+        public static object Field(object target, string name)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return field.GetValue(target);
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+
         public static MouseEventArgs Mouse(MouseButtons button, int x, int y)
         {
             return new MouseEventArgs(button, 1, x, y, 0);
@@ -81,6 +116,24 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
         public static bool Near(Color a, Color b, int tolerance = 40)
         {
             return Math.Abs(a.R - b.R) <= tolerance && Math.Abs(a.G - b.G) <= tolerance && Math.Abs(a.B - b.B) <= tolerance;
+        }
+
+        /// <summary>
+        /// The bounds of the pixels near the colour, or an empty rectangle when there are none.
+        /// </summary>
+        public static Rectangle Find(Bitmap bitmap, Color color, int tolerance = 40)
+        {
+            int left = int.MaxValue, top = int.MaxValue, right = -1, bottom = -1;
+            for (int x = 0; x < bitmap.Width; x++)
+                for (int y = 0; y < bitmap.Height; y++)
+                    if (Near(bitmap.GetPixel(x, y), color, tolerance))
+                    {
+                        left = Math.Min(left, x);
+                        top = Math.Min(top, y);
+                        right = Math.Max(right, x);
+                        bottom = Math.Max(bottom, y);
+                    }
+            return right < 0 ? Rectangle.Empty : Rectangle.FromLTRB(left, top, right + 1, bottom + 1);
         }
 
         /// <summary>
