@@ -77,7 +77,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
             Bitmap bitmap = new Bitmap(control.Width, control.Height);
             using (Graphics gfx = Graphics.FromImage(bitmap))
             {
-                gfx.Clear(Color.Magenta);
+                gfx.Clear(Color.FromArgb(1, 2, 3));
                 PaintEventArgs e = new PaintEventArgs(gfx, control.ClientRectangle);
                 Call(control, "OnPaintBackground", e);
                 Call(control, "OnPaint", e);
