@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Elrorio.Windows.Tools.ObteLor.Controls;
+using Elrorio.Windows.Tools.ObteLor.Controls.Design;
 using Xunit;
 
 namespace Elrorio.Windows.Tools.ObteLor.Tests
@@ -38,6 +39,74 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
             finally
             {
                 form.Dispose();
+            }
+        }
+    
+        [Fact]
+        public void ThemedCellsKeepEnabledWhenClonedAndPaintTheirText()
+        {
+            Assert.False(((DataGridViewWelretecTextBoxCell)new DataGridViewWelretecTextBoxCell { Enabled = false }.Clone()).Enabled);
+            Assert.False(((DataGridViewWelretecButtonCell)new DataGridViewWelretecButtonCell { Enabled = false }.Clone()).Enabled);
+            Assert.False(((DataGridViewWelretecNumericUpDownCell)new DataGridViewWelretecNumericUpDownCell { Enabled = false }.Clone()).Enabled);
+
+            WelretecTheme theme = new WelretecTheme
+            {
+                ControlSelectionTextStyle = TextRenderStyle.Standard,
+                ControlSelectionTextForeColor = Color.Red,
+                ButtonTextStyle = TextRenderStyle.Standard,
+                ButtonTextForeColorEnabled = Color.Blue
+            };
+            DataGridView grid = new DataGridView { Size = new Size(300, 100), AllowUserToAddRows = false };
+            grid.Columns.Add(new DataGridViewTextBoxColumn { CellTemplate = new DataGridViewWelretecTextBoxCell(), Width = 100 });
+            grid.Columns.Add(new DataGridViewButtonColumn { CellTemplate = new DataGridViewWelretecButtonCell(), Width = 100 });
+            grid.Rows.Add("WWW", "MMM");
+            using (Ui.UseTheme(theme))
+            using (Ui.Show(grid))
+            {
+                grid.CurrentCell = grid[0, 0];
+                Bitmap bitmap = Ui.Paint(grid);
+                Rectangle text = grid.GetCellDisplayRectangle(0, 0, false);
+                Rectangle button = grid.GetCellDisplayRectangle(1, 0, false);
+                Assert.True(Ui.Count(bitmap, text, Color.Red, 60) > 5);
+                Assert.True(Ui.Count(bitmap, button, Color.Blue, 60) > 5);
+            }
+        }
+
+        private class RecordingGrid : DataGridView
+        {
+            public bool Dirty;
+
+            public override void NotifyCurrentCellDirty(bool dirty)
+            {
+                Dirty = dirty;
+                base.NotifyCurrentCellDirty(dirty);
+            }
+        }
+
+        /// <summary>
+        /// Mono's DataGridViewTextBoxCell.InitializeEditingControl swaps in its own text box, so
+        /// BeginEdit cannot host this editor there; the test joins the editor to the cell as the
+        /// grid's commit does: the editor's formatted value is parsed by the cell.
+        /// </summary>
+        [Fact]
+        public void NumericUpDownColumnEditsPutTheDecimalInTheCell()
+        {
+            RecordingGrid grid = new RecordingGrid { Size = new Size(300, 100), AllowUserToAddRows = false };
+            grid.Columns.Add(new NumericUpDownColumn());
+            grid.Rows.Add(3);
+            using (Ui.Show(grid))
+            {
+                DataGridViewCell cell = grid[0, 0];
+                grid.CurrentCell = cell;
+                Assert.Equal(typeof(NumericUpDownEditingControl), cell.EditType);
+                NumericUpDownEditingControl editor = new NumericUpDownEditingControl { EditingControlDataGridView = grid, DecimalPlaces = 1 };
+                editor.EditingControlFormattedValue = "3";
+                editor.Value = 7.5m;
+                Assert.True(editor.EditingControlValueChanged);
+                Assert.True(grid.Dirty);
+
+                cell.Value = cell.ParseFormattedValue(editor.GetEditingControlFormattedValue(DataGridViewDataErrorContexts.Commit), cell.InheritedStyle, null, null);
+                Assert.Equal(7.5m, cell.Value);
             }
         }
     }
