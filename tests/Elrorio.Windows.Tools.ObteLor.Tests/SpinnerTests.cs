@@ -49,12 +49,21 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
         }
 
         [Fact]
-        public void LeavingWithEmptyTextSetsMinimum()
+        public void EnteringSelectsTheTextAndLeavingItEmptySetsMinimum()
         {
             WelretecNumericUpDown spinner = new WelretecNumericUpDown { Minimum = 3, Maximum = 10, Value = 7 };
             using (Ui.Show(spinner))
             {
-                spinner.Controls.OfType<TextBox>().Single().Text = "";
+                TextBox text = spinner.Controls.OfType<TextBox>().Single();
+                Ui.Call(spinner, "OnEnter", System.EventArgs.Empty);
+                Assert.Equal(1, text.SelectionLength);
+                text.Select(0, 0);
+                KeyEventArgs enter = new KeyEventArgs(Keys.Return);
+                Ui.Call(spinner, "OnKeyDown", enter);
+                Assert.True(enter.SuppressKeyPress);
+                Assert.Equal(1, text.SelectionLength);
+
+                text.Text = "";
                 Ui.Call(spinner, "OnLeave", System.EventArgs.Empty);
                 Assert.Equal(3m, spinner.Value);
                 Assert.Equal("3", spinner.Text);
