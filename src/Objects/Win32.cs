@@ -90,8 +90,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects
 
         public enum ScrollBarDirection
         {
-            SB_HORZ = 0,
-            SB_VERT = 1
+            SB_HORZ = 0
         }
 
         #endregion

@@ -49,7 +49,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
             }
         }
 
-        public static void Pump()
+        private static void Pump()
         {
             for (int i = 0; i < 5; i++)
                 Application.DoEvents();
