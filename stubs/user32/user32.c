@@ -1,10 +1,14 @@
 /*
- * A stand-in for Windows' user32, so the library's balloon tip can run under Mono on Linux.
+ * A stand-in for Windows' user32, so the library's balloon tip and list boxes can run under Mono
+ * on Linux.
  *
  * Mono resolves the library's [DllImport("user32.dll")] to libuser32.so. Only SendMessage, the
- * one function the balloon tip reaches, is here. Windows draws the balloon for EM_SHOWBALLOONTIP;
+ * one function the balloon tip reaches, and GetScrollInfo, which the list boxes call for
+ * WM_HSCROLL, are here. Windows draws the balloon for EM_SHOWBALLOONTIP;
  * this stand-in reads the EDITBALLOONTIP the library marshalled and reports the balloon on
  * standard error in one line: window handle, icon, title and text. Every other message returns 0.
+ * Mono's scroll bars are its own managed controls, so there is no scroll bar to read:
+ * GetScrollInfo returns 0 (nothing retrieved) and leaves the structure as the caller filled it.
  */
 #include <stdint.h>
 #include <stdio.h>
@@ -17,6 +21,16 @@ typedef struct {
     const uint16_t *pszText;
     int32_t ttiIcon;
 } EDITBALLOONTIP;
+
+typedef struct {
+    int32_t cbSize;
+    int32_t fMask;
+    int32_t nMin;
+    int32_t nMax;
+    int32_t nPage;
+    int32_t nPos;
+    int32_t nTrackPos;
+} SCROLLINFO;
 
 /* Writes a UTF-16 string to the stream as UTF-8. */
 static void put_utf16(FILE *out, const uint16_t *s)
@@ -58,4 +72,12 @@ intptr_t SendMessage(intptr_t hWnd, int32_t msg, int32_t wParam, intptr_t lParam
     fputs("\"\n", stderr);
     fflush(stderr);
     return 1;
+}
+
+int32_t GetScrollInfo(intptr_t hWnd, int32_t fnBar, SCROLLINFO *lpsi)
+{
+    (void)hWnd;
+    (void)fnBar;
+    (void)lpsi;
+    return 0;
 }
