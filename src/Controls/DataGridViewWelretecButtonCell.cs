@@ -27,7 +27,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
-            string text = (string)this.FormattedValue;
+            string text = (string)formattedValue;
             // Centres the caption, e.g. a 100-pixel cell and 37.2-pixel text: ceiling 38, half 19,
             // x = 50 - 19 = 31.
             float x = (cellBounds.Width/2) - (int)(Math.Ceiling(graphics.MeasureString(text, this.DataGridView.Font).Width)/ 2);
@@ -37,8 +37,9 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             // caption.
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, null, null, errorText, cellStyle, advancedBorderStyle, paintParts);
             CurrentTheme.Theme.DrawStyledText(graphics, DataGridView.Font, text, cellBounds.X + x,
-                cellBounds.Y + y, CurrentTheme.Theme.ButtonTextStyle, CurrentTheme.Theme.ButtonTextForeColorEnabled,
-                CurrentTheme.Theme.ButtonTextForeColorDisabled);
+                cellBounds.Y + y, CurrentTheme.Theme.ButtonTextStyle,
+                Enabled ? CurrentTheme.Theme.ButtonTextForeColorEnabled : CurrentTheme.Theme.ButtonTextForeColorDisabled,
+                Enabled ? CurrentTheme.Theme.ButtonTextBackColorEnabled : CurrentTheme.Theme.ButtonTextBackColorDisabled);
         }
 
     }

@@ -86,6 +86,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
             DrawTriangle(graphics, upbuttonRect, true);
             DrawTriangle(graphics, downbuttonRect, false);
+            border.Dispose();
         }
 
         private Rectangle GetButtonRectangle(bool top, Size size)
@@ -150,7 +151,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             points2[2] = new Point(rect.Right, rect.Top);
             // Enabled arrows are half-transparent black (alpha 128), so they blend with the button
             // fill. Disabled arrows take the theme's disabled text colour.
-            gfx.FillPolygon(new SolidBrush((Enabled) ? System.Drawing.Color.FromArgb(128, System.Drawing.Color.Black) : CurrentTheme.Theme.ControlTextForeColorDisabled), (top) ? points : points2);
+            using (SolidBrush brush = new SolidBrush((Enabled) ? System.Drawing.Color.FromArgb(128, System.Drawing.Color.Black) : CurrentTheme.Theme.ControlTextForeColorDisabled))
+                gfx.FillPolygon(brush, (top) ? points : points2);
         }
     }
 

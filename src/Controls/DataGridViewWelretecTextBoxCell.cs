@@ -44,8 +44,9 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
-            // Throws here unless the formatted value is a string or null.
-            string str = (string)this.FormattedValue;
+            // The grid passes the formatted value of the row being painted, which for a shared row
+            // is not this cell's RowIndex. Throws here unless it is a string or null.
+            string str = (string)formattedValue;
 
             float stringx = (cellBounds.Width / 2) - ((int)Math.Ceiling(graphics.MeasureString(str, this.DataGridView.Font).Width) / 2);
             // Centres the text vertically using integer halves. For a 22-pixel cell and 13.4-pixel
@@ -61,7 +62,6 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, null, null, errorText, cellStyle,  advancedBorderStyle, paintParts);
 
                 CurrentTheme.Theme.DrawStyledText(graphics, this.DataGridView.Font, str, (float)cellBounds.X, (float)cellBounds.Y + stringy, CurrentTheme.Theme.ControlSelectionTextStyle,CurrentTheme.Theme.ControlSelectionTextForeColor, CurrentTheme.Theme.ControlSelectionTextBackColor);
-                graphics.DrawString(str, this.DataGridView.Font, new SolidBrush(CurrentTheme.Theme.ControlSelectionTextForeColor), pt);
             }
             else
             {

@@ -78,6 +78,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.components.Add(this._toolTip);
             this.nudMain = new WelretecNumericUpDown();
             this.btnMain = new WelretecButton();
             ((System.ComponentModel.ISupportInitialize)(this.nudMain)).BeginInit();

@@ -120,11 +120,9 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             get { return nudMain.Value; }
             set 
             {
+                // Assigning nudMain.Value raises ValueChanged through nudMain_ValueChanged
+                // whenever the value differs.
                 nudMain.Value = value;
-                // Assigning nudMain.Value already raises ValueChanged through nudMain_ValueChanged
-                // whenever the value differs. This call raises it again, and also fires when the
-                // assigned value equals the current one.
-                OnValueChanged();
             }
         }
 
@@ -252,12 +250,15 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         /// <param name="e">Arguments of the event.</param>
         private void btnMain_MouseUp(object sender, MouseEventArgs e)
         {
-            // The click is raised on release of any mouse button, not only the left one.
-            OnButtonClick();
+            // The click is raised only when the left button is released over the button.
+            if (e.Button == MouseButtons.Left && btnMain.ClientRectangle.Contains(e.Location))
+                OnButtonClick();
         }
 
         private void InitializeComponent()
         {
+            components = new System.ComponentModel.Container();
+            components.Add(_toolTip);
             nudMain = new WelretecNumericUpDown();
             pnlBar = new WelretecOptimizedPanel();
             btnMain = new WelretecButton();
@@ -375,19 +376,16 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         {
             // Only the filled part, 0 to _barWidth, gets the gradient. The rest keeps the panel's
             // white back colour.
-            e.Graphics.FillRectangle(
-                new LinearGradientBrush(
+            using (LinearGradientBrush brush = new LinearGradientBrush(
                     Point.Empty,
                     new Point(0, pnlBar.Height),
                     (Enabled) ? CurrentTheme.Theme.TrackBarBarBackColorStartEnabled : CurrentTheme.Theme.TrackBarBarBackColorStartDisabled,
-                    (Enabled) ? CurrentTheme.Theme.TrackBarBarBackColorEndEnabled : CurrentTheme.Theme.TrackBarBarBackColorEndDisabled),
-                new Rectangle(0, 0, _barWidth, pnlBar.Height));
+                    (Enabled) ? CurrentTheme.Theme.TrackBarBarBackColorEndEnabled : CurrentTheme.Theme.TrackBarBarBackColorEndDisabled))
+                e.Graphics.FillRectangle(brush, new Rectangle(0, 0, _barWidth, pnlBar.Height));
 
             // A 3-pixel highlight runs along the top edge of the filled part.
-            e.Graphics.DrawLine(
-                new Pen((Enabled) ? Design.CurrentTheme.Theme.TrackBarBarHighlightColorEnabled : Design.CurrentTheme.Theme.TrackBarBarHighlightColorDisabled, 3.0f),
-                new Point(0, 0),
-                new Point(_barWidth, 0));
+            using (Pen highlight = new Pen((Enabled) ? Design.CurrentTheme.Theme.TrackBarBarHighlightColorEnabled : Design.CurrentTheme.Theme.TrackBarBarHighlightColorDisabled, 3.0f))
+                e.Graphics.DrawLine(highlight, new Point(0, 0), new Point(_barWidth, 0));
 
             Pen p = new Pen(VisualStyleInformation.TextControlBorder);
             // The size is reduced by one because DrawRectangle also paints the right and bottom
@@ -432,14 +430,16 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             else
                 _barWidth = x;
 
-            if(_barWidth < nudMain.Minimum)
+            // The bar maps 0..Width to 0..Maximum. A value below Minimum snaps to Minimum; any
+            // other is cut to DecimalPlaces digits.
+            decimal value = _barWidth / ((decimal)pnlBar.Width / nudMain.Maximum);
+            decimal places = (decimal)Math.Pow(10, nudMain.DecimalPlaces);
+            if(value < nudMain.Minimum)
                 nudMain.Value = nudMain.Minimum;
             else
-                nudMain.Value = (decimal)(int)(_barWidth / ((decimal)pnlBar.Width / nudMain.Maximum));
+                nudMain.Value = decimal.Truncate(value * places) / places;
             
             pnlBar.Invalidate();
-
-            OnValueChanged();
         }
 
         #endregion Methods 

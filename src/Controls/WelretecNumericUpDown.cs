@@ -446,7 +446,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             bottomArrow[1] = new Point(rect.Left, rect.Top);
             bottomArrow[2] = new Point(rect.Right, rect.Top);
 
-            gfx.FillPolygon(new SolidBrush(Enabled ? Color.FromArgb(128, Color.Black) : CurrentTheme.Theme.ControlTextForeColorDisabled), top ? topArrow : bottomArrow);
+            using (SolidBrush brush = new SolidBrush(Enabled ? Color.FromArgb(128, Color.Black) : CurrentTheme.Theme.ControlTextForeColorDisabled))
+                gfx.FillPolygon(brush, top ? topArrow : bottomArrow);
         }
         #endregion
         #endregion
@@ -496,6 +497,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.components.Add(_timer);
+            this.components.Add(_toolTip);
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             this.SuspendLayout();
             // 

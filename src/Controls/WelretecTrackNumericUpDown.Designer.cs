@@ -29,6 +29,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         /// </summary>
         private void InitializeComponent()
         {
+            components = new System.ComponentModel.Container();
+            components.Add(_toolTip);
             pnlBar = new WelretecOptimizedPanel();
             nudMain = new WelretecNumericUpDown();
             ((System.ComponentModel.ISupportInitialize)nudMain).BeginInit();

@@ -78,10 +78,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             get => nudMain.Value;
             set
             {
+                // nudMain's own change handler raises ValueChanged when the value differs.
                 nudMain.Value = value;
-                // Raises ValueChanged here as well, so setting Value can raise it twice, once
-                // through nudMain's own change handler.
-                OnValueChanged();
             }
         }
 
@@ -134,22 +132,22 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
         private void pnlBar_Paint(object sender, PaintEventArgs e)
         {
-            // The background gradient runs from the origin to the bar's location, giving a
-            // vertical fade across the bar.
-            e.Graphics.FillRectangle(new LinearGradientBrush(Point.Empty, pnlBar.Location,
+            // The background gradient runs from the top to the bottom of the bar, giving a
+            // vertical fade across it.
+            using (LinearGradientBrush back = new LinearGradientBrush(Point.Empty, new Point(0, pnlBar.Height),
                 Enabled ? CurrentTheme.Theme.TrackBarBarBackColorStartEnabled : CurrentTheme.Theme.TrackBarBarBackColorStartDisabled,
-                Enabled ? CurrentTheme.Theme.TrackBarBarBackColorEndEnabled : CurrentTheme.Theme.TrackBarBarBackColorEndDisabled),
-                pnlBar.ClientRectangle);
+                Enabled ? CurrentTheme.Theme.TrackBarBarBackColorEndEnabled : CurrentTheme.Theme.TrackBarBarBackColorEndDisabled))
+                e.Graphics.FillRectangle(back, pnlBar.ClientRectangle);
 
-            e.Graphics.FillRectangle(new LinearGradientBrush(Point.Empty, new Point(0, pnlBar.Height),
+            using (LinearGradientBrush fore = new LinearGradientBrush(Point.Empty, new Point(0, pnlBar.Height),
                 Enabled ? CurrentTheme.Theme.TrackBarBarForeColorStartEnabled : CurrentTheme.Theme.TrackBarBarForeColorStartDisabled,
-                Enabled ? CurrentTheme.Theme.TrackBarBarForeColorEndEnabled : CurrentTheme.Theme.TrackBarBarForeColorEndDisabled),
-            new Rectangle(0, 0, _barWidth, pnlBar.Height));
+                Enabled ? CurrentTheme.Theme.TrackBarBarForeColorEndEnabled : CurrentTheme.Theme.TrackBarBarForeColorEndDisabled))
+                e.Graphics.FillRectangle(fore, new Rectangle(0, 0, _barWidth, pnlBar.Height));
 
             // A three-pixel highlight line along the top edge marks the filled part of the bar.
-            e.Graphics.DrawLine(new Pen(Enabled ? CurrentTheme.Theme.TrackBarBarHighlightColorEnabled :
-                                CurrentTheme.Theme.TrackBarBarHighlightColorDisabled, 3f),
-                                new Point(0, 0), new Point(_barWidth, 0));
+            using (Pen highlight = new Pen(Enabled ? CurrentTheme.Theme.TrackBarBarHighlightColorEnabled :
+                                CurrentTheme.Theme.TrackBarBarHighlightColorDisabled, 3f))
+                e.Graphics.DrawLine(highlight, new Point(0, 0), new Point(_barWidth, 0));
 
             // Draw the Border
             Pen p = new Pen(VisualStyleInformation.TextControlBorder);
@@ -208,13 +206,14 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             else if (x < 0) _barWidth = 0;
             else _barWidth = x;
 
-            // A pixel width below Minimum snaps to Minimum; this compares pixels with a value, so
-            // the cut-off depends on the bar's pixel scale.
-            if (_barWidth < nudMain.Minimum) nudMain.Value = nudMain.Minimum;
-            else nudMain.Value = (int)(_barWidth / ((decimal)pnlBar.Width / nudMain.Maximum));
+            // The bar maps 0..Width to 0..Maximum. A value below Minimum snaps to Minimum; any
+            // other is cut to DecimalPlaces digits. nudMain raises ValueChanged when it differs.
+            decimal value = _barWidth / ((decimal)pnlBar.Width / nudMain.Maximum);
+            decimal places = (decimal)Math.Pow(10, nudMain.DecimalPlaces);
+            if (value < nudMain.Minimum) nudMain.Value = nudMain.Minimum;
+            else nudMain.Value = decimal.Truncate(value * places) / places;
 
             pnlBar.Invalidate();
-            OnValueChanged();
         }
 
         #endregion Methods

@@ -54,12 +54,15 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
                 ControlSelectionTextStyle = TextRenderStyle.Standard,
                 ControlSelectionTextForeColor = Color.Red,
                 ButtonTextStyle = TextRenderStyle.Standard,
-                ButtonTextForeColorEnabled = Color.Blue
+                ButtonTextForeColorEnabled = Color.Blue,
+                ButtonTextForeColorDisabled = Color.Lime
             };
             DataGridView grid = new DataGridView { Size = new Size(300, 100), AllowUserToAddRows = false };
             grid.Columns.Add(new DataGridViewTextBoxColumn { CellTemplate = new DataGridViewWelretecTextBoxCell(), Width = 100 });
             grid.Columns.Add(new DataGridViewButtonColumn { CellTemplate = new DataGridViewWelretecButtonCell(), Width = 100 });
             grid.Rows.Add("WWW", "MMM");
+            grid.Rows.Add("WWW", "MMM");
+            ((DataGridViewWelretecButtonCell)grid[1, 1]).Enabled = false;
             using (Ui.UseTheme(theme))
             using (Ui.Show(grid))
             {
@@ -67,8 +70,11 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
                 Bitmap bitmap = Ui.Paint(grid);
                 Rectangle text = grid.GetCellDisplayRectangle(0, 0, false);
                 Rectangle button = grid.GetCellDisplayRectangle(1, 0, false);
+                Rectangle disabled = grid.GetCellDisplayRectangle(1, 1, false);
                 Assert.True(Ui.Count(bitmap, text, Color.Red, 60) > 5);
                 Assert.True(Ui.Count(bitmap, button, Color.Blue, 60) > 5);
+                Assert.True(Ui.Count(bitmap, disabled, Color.Lime, 60) > 5);
+                Assert.Equal(0, Ui.Count(bitmap, disabled, Color.Blue, 60));
             }
         }
 

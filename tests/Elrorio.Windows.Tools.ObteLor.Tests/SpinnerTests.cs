@@ -45,6 +45,10 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
                 decimal released = spinner.Value;
                 Ui.PumpUntil(() => false, 600);
                 Assert.Equal(released, spinner.Value);
+
+                Ui.Call(spinner, "OnMouseDown", Ui.Mouse(MouseButtons.Left, up.X, up.Y));
+                spinner.Dispose();
+                Assert.False(((Timer)Ui.Field(spinner, "_timer")).Enabled);
             }
         }
 
@@ -98,12 +102,18 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
                 Assert.Equal(25m, track.Value);
                 Ui.Call(bar, "OnMouseMove", Ui.Mouse(MouseButtons.Left, bar.Width + 30, 4));
                 Assert.Equal(100m, track.Value);
-                Assert.True(changes >= 3);
+                Assert.Equal(2, changes);
 
                 track.Value = 25;
                 Bitmap bitmap = Ui.Paint(bar);
                 Assert.True(Ui.Near(bitmap.GetPixel(bar.Width / 4 - 3, 5), Color.Red, 10));
                 Assert.True(Ui.Near(bitmap.GetPixel(bar.Width / 4 + 3, 5), Color.Blue, 10));
+
+                // The bar spans 0 to Maximum; a point left of Minimum gives Minimum.
+                track.Maximum = 50;
+                track.Minimum = 5;
+                Ui.Call(bar, "OnMouseDown", Ui.Mouse(MouseButtons.Left, bar.Width * 4 / 50, 4));
+                Assert.Equal(5m, track.Value);
             }
         }
 
@@ -130,6 +140,11 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
                 Bitmap bitmap = Ui.Paint(bar);
                 Assert.True(Ui.Near(bitmap.GetPixel(bar.Width / 4 - 3, 5), Color.Blue, 10));
                 Assert.False(Ui.Near(bitmap.GetPixel(bar.Width / 4 + 3, 5), Color.Blue, 10));
+
+                // The bar spans 0 to Maximum; a point left of Minimum gives Minimum.
+                track.Minimum = 10;
+                Ui.Call(bar, "OnMouseDown", Ui.Mouse(MouseButtons.Left, bar.Width * 9 / 100, 4));
+                Assert.Equal(10m, track.Value);
             }
         }
 
