@@ -95,6 +95,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             IntPtr edit_balloon_tip = Marshal.AllocHGlobal(Marshal.SizeOf(ebt));
             Marshal.StructureToPtr(ebt, edit_balloon_tip, false);
             Win32.SendMessage(parent.Handle, EM_SHOWBALLOONTIP, 0, edit_balloon_tip);
+            // The marshalled title and text strings are freed before the block itself.
+            Marshal.DestroyStructure(edit_balloon_tip, typeof(Win32.EDITBALLOONTIP));
             Marshal.FreeHGlobal(edit_balloon_tip);
         }
     }

@@ -177,9 +177,9 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 
                 SetCheckedState();
                 Invalidate();
-                // Blocks the unchecking branch in OnMouseUp until the next mouse-up or control
-                // creation resets it. After Checked is set in code, the next click on a checked
-                // PushButton therefore leaves it checked instead of toggling it off.
+                // Blocks the unchecking branch in OnMouseUp for the click in progress, so a value
+                // set by a Click handler stands. OnMouseDown clears it for each new press, so a
+                // value set in code before a click does not stop that click from toggling.
                 _allowCheckChange = false;
                 // This is raised on every set, even when the value does not change.
                 OnCheckChanged();
@@ -193,6 +193,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.components.Add(_toolTip);
             this.SuspendLayout();
             this.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ResumeLayout(false);
@@ -310,6 +311,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             base.OnMouseDown(e);
             _state = System.Windows.Forms.VisualStyles.PushButtonState.Pressed;
             _state2 = System.Windows.Forms.VisualStyles.TrackBarThumbState.Pressed;
+            _allowCheckChange = true;
             SetCheckedState();
         }
         //---------------------------------------------------
@@ -319,17 +321,21 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             _state = System.Windows.Forms.VisualStyles.PushButtonState.Hot;
             _state2 = System.Windows.Forms.VisualStyles.TrackBarThumbState.Hot;
             
+            // Only a left-button release over the button is a click that changes the check.
+            bool click = e.Button == MouseButtons.Left && ClientRectangle.Contains(e.Location);
             switch (_buttonType)
             {
                 case ButtonModeType.PushButton:
-                    // This toggles only when the last check change came from a click. Otherwise it
+                    // This toggles unless a Click handler of this click set Checked. Then it
                     // forces the button checked.
-                    Checked = (_checked && _allowCheckChange) ? false : true;
+                    if (click)
+                        Checked = (_checked && _allowCheckChange) ? false : true;
                     break;
                 case ButtonModeType.RadioButton:
                     // A radio-style button never unchecks itself on click and raises CheckChanged
                     // on every click.
-                    Checked = true;
+                    if (click)
+                        Checked = true;
                     break;
             }
             // This is reset after the Checked assignment so that only the current click sees the
@@ -374,7 +380,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             {
                 // With no parent to paint through, the button's own BackColor fills the
                 // background.
-                e.Graphics.FillRectangle(new SolidBrush(BackColor), ClientRectangle);
+                using (SolidBrush brush = new SolidBrush(BackColor))
+                    e.Graphics.FillRectangle(brush, ClientRectangle);
             }
         }
         //--------------------------------------------------------
@@ -391,12 +398,13 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         {
             // If the graphics image is of a different resolution than the image, then memory and inmage quality can suffer.  To resolve this, the resolution of the image is changed to match the graphics resolution.  Image stored in a BMP, PNG, or JPG
             if (image == null) return;
+            Bitmap newImage = null;
             
             if ((image.HorizontalResolution != gfx.DpiX) || (image.VerticalResolution != gfx.DpiY))
             {
                 // This works on a copy so the caller's bitmap keeps its resolution. With DPI
                 // matched, DrawImageUnscaled draws one image pixel per device pixel.
-                Bitmap newImage = new Bitmap(image);
+                newImage = new Bitmap(image);
                 newImage.SetResolution(gfx.DpiX, gfx.DpiY);
                 image = newImage;
             }
@@ -405,6 +413,9 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 gfx.DrawImageUnscaled(image, x + ImageXOffset, y + ImageYOffset);
             else
                 ControlPaint.DrawImageDisabled(gfx, image, x + ImageXOffset, y + ImageYOffset, BackColor);
+            // The copy is this paint's own.
+            if (newImage != null)
+                newImage.Dispose();
         }
 
         #endregion

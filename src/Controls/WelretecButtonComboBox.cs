@@ -178,6 +178,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.components.Add(this._toolTip);
             this.btnMain = new Elrorio.Windows.Tools.ObteLor.Controls.WelretecButton();
             this.cboMain = new Elrorio.Windows.Tools.ObteLor.Controls.WelretecComboBox();
             this.SuspendLayout();

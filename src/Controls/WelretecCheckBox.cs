@@ -151,6 +151,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 		private void InitializeComponent()
 		{
 			components = new Container();
+			components.Add(_toolTip);
 		}
 
 		#endregion //Windows Form Designer generated code

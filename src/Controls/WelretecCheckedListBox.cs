@@ -204,7 +204,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         {
             e.Graphics.SmoothingMode = SmoothingMode.None;
 
-            e.Graphics.FillRectangle(Enabled ? new SolidBrush(Design.CurrentTheme.Theme.ListBoxBackColorEnabled) : new SolidBrush(Elrorio.Windows.Tools.ObteLor.Controls.Design.CurrentTheme.Theme.ListBoxBackColorDisabled), ClientRectangle);
+            using (SolidBrush back = new SolidBrush(Enabled ? Design.CurrentTheme.Theme.ListBoxBackColorEnabled : Elrorio.Windows.Tools.ObteLor.Controls.Design.CurrentTheme.Theme.ListBoxBackColorDisabled))
+                e.Graphics.FillRectangle(back, ClientRectangle);
 
             e.Graphics.SmoothingMode = Elrorio.Windows.Tools.ObteLor.Controls.Design.CurrentTheme.Theme.ControlSmoothing;
 
@@ -279,6 +280,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
         protected override void WndProc(ref Message m)
         {
+            base.WndProc(ref m);
             if (m.Msg == WM_HSCROLL)
             {
                 Win32.ScrollInfoStruct si = new Win32.ScrollInfoStruct();
@@ -287,11 +289,10 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 si.cbSize = Marshal.SizeOf(si);
                 Win32.GetScrollInfo(m.HWnd, SB_HORZ, ref si);
 
-                // The thumb's track position is stored for the next paint; the base still handles
-                // the scroll message afterwards.
-                _offsetX = si.nTrackPos;
+                // Read after the base has scrolled: the thumb's track position while it is dragged
+                // (SB_THUMBTRACK, 5), else the new scroll position, is stored for the next paint.
+                _offsetX = (m.WParam.ToInt32() & 0xFFFF) == 5 ? si.nTrackPos : si.nPos;
             }
-            base.WndProc(ref m);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -398,9 +399,9 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             {
                 DrawItemEventArgs e = new DrawItemEventArgs(gfx, Font, Rectangle.Empty, i, DrawItemState.None);
                 Bitmap glyph = OnGetGlyph(e);
-                // Width is text plus offsets, glyph and check image. Text 80, offsets 0, glyph 16,
-                // no check image gives 96.
-                itemWidth = (int)gfx.MeasureString(OnGetText(e), _displayFont).Width + _textOffsetX + _glyphOffsetX + (glyph == null ? 0 : glyph.Width) + (_checkBoxCheckedImage == null ? 0 : _checkBoxCheckedImage.Width);
+                // Width is text plus offsets, glyph and the 17-pixel indent that DrawItem puts
+                // before them for the check box. Text 80, offsets 0, glyph 16 gives 113.
+                itemWidth = (int)gfx.MeasureString(OnGetText(e), _displayFont).Width + _textOffsetX + _glyphOffsetX + (glyph == null ? 0 : glyph.Width) + 17;
                 if(glyph != null) glyph.Dispose();
                 if (itemWidth > maxWidth) maxWidth = itemWidth;
             }
@@ -424,7 +425,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             // Half the row height; the check box top is placed 6 pixels above it. A row of 17
             // gives a middle of 8 and a box at Y + 2.
             int checkBoxYpos = e.Bounds.Height / 2;
-            bool checkState = GetItemChecked(e.Index);
+            bool checkState = OnGetCheckState(e);
             Color bgColorEven = OnGetBackColorEven(e);
             Color bgColorOdd = OnGetBackColorOdd(e);
             Color textColor = OnGetTextColor(e);
@@ -446,7 +447,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             {
                 e.Graphics.SmoothingMode = SmoothingMode.None;
                 // Index 0 counts as the first, odd row, so even indices take the odd colour.
-                e.Graphics.FillRectangle(e.Index % 2 == 0 ? new SolidBrush(bgColorOdd) : new SolidBrush(bgColorEven), e.Bounds);
+                using (SolidBrush row = new SolidBrush(e.Index % 2 == 0 ? bgColorOdd : bgColorEven))
+                    e.Graphics.FillRectangle(row, e.Bounds);
                 e.Graphics.SmoothingMode = Elrorio.Windows.Tools.ObteLor.Controls.Design.CurrentTheme.Theme.ControlSmoothing;
                 OnDrawText(e, font, TextRect, glyph == null ? Size.Empty : glyph.Size, itemText);
             }
@@ -464,8 +466,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
         /// <summary>
         /// Returns the same bitmap when it already fits; otherwise the input is disposed and a new
-        /// bitmap returned, so callers must use only the result. Scaling uses integer division:
-        /// 64x32 into 16x16 gives a factor of 4 and a 16x8 image.
+        /// bitmap returned, so callers must use only the result. Both sides are divided by one
+        /// factor: 64x32 into 16x16 gives 4 and a 16x8 image, 24x16 gives 1.5 and 16x10.
         /// </summary>
         public Bitmap ScaleImage(Bitmap bitmap, int maxWidth, int maxHeight)
         {
@@ -481,15 +483,16 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             {
                 if (btmRatio >= ratio)
                 {
-                    int ratioHeight = newWidth / maxWidth;
-                    // A factor of 1 on a still too tall image stretches it to exactly maxWidth by
-                    // maxHeight; 20x20 into 16x16 gives 16x16.
-                    newImage = (ratioHeight == 1 && newHeight > maxHeight) ? new Bitmap(bitmap, maxWidth, maxHeight) : new Bitmap(bitmap, maxWidth, (newHeight / ratioHeight));
+                    float ratioHeight = (float)newWidth / maxWidth;
+                    // The factor is 1 only when the width already fits, and then the image is not
+                    // too tall here, so the height keeps the ratio; 20x20 into 16x16 gives 1.25
+                    // and 16x16.
+                    newImage = (ratioHeight == 1 && newHeight > maxHeight) ? new Bitmap(bitmap, maxWidth, maxHeight) : new Bitmap(bitmap, maxWidth, (int)(newHeight / ratioHeight));
                 }
                 else
                 {
-                    int ratioWidth = newHeight / maxHeight;
-                    newImage = (ratioWidth == 1 && newWidth > maxWidth) ? new Bitmap(bitmap, maxWidth, maxHeight) : new Bitmap(bitmap, (newWidth / ratioWidth), maxHeight);
+                    float ratioWidth = (float)newHeight / maxHeight;
+                    newImage = (ratioWidth == 1 && newWidth > maxWidth) ? new Bitmap(bitmap, maxWidth, maxHeight) : new Bitmap(bitmap, (int)(newWidth / ratioWidth), maxHeight);
                 }
 
                 bitmap.Dispose();
@@ -521,6 +524,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.components.Add(_toolTip);
             this.SuspendLayout();
             // WelretecCheckedListBox
             this.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;

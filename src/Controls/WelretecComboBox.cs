@@ -48,6 +48,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.components.Add(_toolTip);
             this.SuspendLayout();
 
             this.ItemHeight = 22;
@@ -146,11 +147,12 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             else
             {
                 // Index 0 is the first row, so zero-based even indices take the odd colour.
-                e.Graphics.FillRectangle
-                (
-                    (e.Index % 2 == 0) ? new SolidBrush(backColorOdd) : new SolidBrush(backColorEven),
-                    e.Bounds
-                );
+                using (SolidBrush row = new SolidBrush((e.Index % 2 == 0) ? backColorOdd : backColorEven))
+                    e.Graphics.FillRectangle
+                    (
+                        row,
+                        e.Bounds
+                    );
 
                 OnDrawText(e, Font, textLocation, text);
             }

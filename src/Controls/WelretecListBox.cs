@@ -70,6 +70,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.components.Add(_toolTip);
             this.SuspendLayout();
             this.ResumeLayout(false);
         }
@@ -141,8 +142,9 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             // smoothing is restored afterwards for text.
             e.Graphics.SmoothingMode = SmoothingMode.None;
             
-            e.Graphics.FillRectangle(this.Enabled ? new SolidBrush(CurrentTheme.Theme.ListBoxBackColorEnabled) :
-                new SolidBrush(CurrentTheme.Theme.ListBoxBackColorDisabled), this.ClientRectangle);
+            using (SolidBrush back = new SolidBrush(this.Enabled ? CurrentTheme.Theme.ListBoxBackColorEnabled :
+                CurrentTheme.Theme.ListBoxBackColorDisabled))
+                e.Graphics.FillRectangle(back, this.ClientRectangle);
 
             e.Graphics.SmoothingMode = CurrentTheme.Theme.ControlSmoothing;
 
@@ -167,7 +169,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                     // the full extent so it fills the whole scrolled width.
                     Rectangle r = new Rectangle(-_offsetX, c * ItemHeight, HorizontalExtent, ItemHeight);
                     DrawItem(new DrawItemEventArgs(e.Graphics, this.Font, r, i,
-                        SelectedItems.Contains(Items[i]) ? DrawItemState.Selected : DrawItemState.None));
+                        SelectedIndices.Contains(i) ? DrawItemState.Selected : DrawItemState.None));
                     c++;
                 }
             }
@@ -204,6 +206,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
         protected override void WndProc(ref Message m)
         {
+            base.WndProc(ref m);
+
             if (m.Msg == 0x114)
             {
                 Win32.ScrollInfoStruct si = new Win32.ScrollInfoStruct();
@@ -214,13 +218,11 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
                 Win32.GetScrollInfo(m.HWnd, (int)Win32.ScrollBarDirection.SB_HORZ, ref si);
 
-                // 0x114 is WM_HSCROLL. The thumb's track position is stored before the base
-                // handler scrolls, so the next paint shifts rows by the position being dragged to
-                // and not by the old one.
-                _offsetX = si.nTrackPos;
+                // 0x114 is WM_HSCROLL, read after the base handler has scrolled. While the thumb
+                // is dragged (SB_THUMBTRACK, 5) the next paint shifts rows by the track position;
+                // after an arrow or page click, by the new scroll position.
+                _offsetX = (m.WParam.ToInt32() & 0xFFFF) == 5 ? si.nTrackPos : si.nPos;
             }
-
-            base.WndProc(ref m);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -407,8 +409,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             {
                 e.Graphics.SmoothingMode = SmoothingMode.None;
 
-                e.Graphics.FillRectangle(
-                    e.Index % 2 == 0 ? new SolidBrush(bkOdd) : new SolidBrush(bkEven), e.Bounds);
+                using (SolidBrush row = new SolidBrush(e.Index % 2 == 0 ? bkOdd : bkEven))
+                    e.Graphics.FillRectangle(row, e.Bounds);
 
                 e.Graphics.SmoothingMode = CurrentTheme.Theme.ControlSmoothing;
                 OnDrawText(e, font, r, glyph == null ? Size.Empty : glyph.Size, text);
@@ -438,25 +440,26 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
             if (aw > maxWidth || ah > maxHeight)
             {
-                int sf;
+                float sf;
 
-                // A whole-number divisor is taken from the dimension that limits the size. For
-                // example, 250x100 into 100x100 gives a divisor of 2 and a result of 100x50.
+                // Both sides are divided by the factor of the dimension that limits the size, so
+                // the aspect ratio stays. For example, 250x100 into 100x100 gives a divisor of 2.5
+                // and a result of 100x40, and 150x100 gives 1.5 and 100x66.
                 if (bim >= atm)
                 {
-                    sf = aw / maxWidth;
+                    sf = (float)aw / maxWidth;
 
                     rimg = (sf == 1 && ah > maxHeight) ?
                         new Bitmap(bitmap, maxWidth, maxHeight) :
-                        new Bitmap(bitmap, maxWidth, ah / sf);
+                        new Bitmap(bitmap, maxWidth, (int)(ah / sf));
                 }
                 else
                 {
-                    sf = ah / maxHeight;
+                    sf = (float)ah / maxHeight;
 
                     rimg = (sf == 1 && aw > maxWidth) ?
                         new Bitmap(bitmap, maxWidth, maxHeight) :
-                        new Bitmap(bitmap, aw / sf, maxHeight);
+                        new Bitmap(bitmap, (int)(aw / sf), maxHeight);
                 }
 
                 // The input bitmap is disposed only when a scaled copy is returned. Otherwise the

@@ -30,7 +30,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
 
                 push.Checked = true;
                 Click(push);
-                Assert.True(push.Checked);
+                Assert.False(push.Checked);
 
                 Click(radio);
                 Click(radio);

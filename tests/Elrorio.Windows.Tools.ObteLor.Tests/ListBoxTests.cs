@@ -70,8 +70,10 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
             WelretecListBox list = new WelretecListBox();
             Bitmap small = new Bitmap(20, 20);
             Assert.Same(small, list.ScaleImage(small, 100, 100));
-            Assert.Equal(new Size(100, 50), list.ScaleImage(new Bitmap(250, 100), 100, 100).Size);
+            Assert.Equal(new Size(100, 40), list.ScaleImage(new Bitmap(250, 100), 100, 100).Size);
+            Assert.Equal(new Size(100, 66), list.ScaleImage(new Bitmap(150, 100), 100, 100).Size);
             Assert.Equal(new Size(50, 100), list.ScaleImage(new Bitmap(100, 200), 100, 100).Size);
+            Assert.Equal(new Size(16, 10), new WelretecCheckedListBox().ScaleImage(new Bitmap(24, 16), 16, 16).Size);
         }
 
         [Fact]
@@ -98,6 +100,14 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
                 list.Font = small;
                 Assert.Same(small, list.DisplayFont);
                 Assert.Equal(30f, list.Font.Size);
+
+                // The extent reaches the end of a long text drawn after the 17-pixel check box indent.
+                string text = "an item far wider than this list box";
+                list.CheckBoxCheckedImage = null;
+                list.Items.Add(text);
+                Ui.Paint(list);
+                using (Graphics gfx = Graphics.FromImage(bitmap))
+                    Assert.True(list.HorizontalExtent >= 17 + (int)gfx.MeasureString(text, small).Width);
             }
         }
     }
