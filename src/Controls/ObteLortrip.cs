@@ -94,7 +94,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             Point StartPoint = new Point(0, this.ClientSize.Height - 1);
             Point EndPoint = new Point(this.ClientSize.Width, this.ClientSize.Height - 1);
 
-            e.Graphics.FillRectangle(new SolidBrush(BackColor), this.ClientRectangle);
+            using (SolidBrush back = new SolidBrush(BackColor))
+                e.Graphics.FillRectangle(back, this.ClientRectangle);
 
             if (_drawDropShadow)
             {
@@ -105,6 +106,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 Rectangle shadowArea = new Rectangle(0, tsArea.Height, Bounds.Width + 1, 10);
                 LinearGradientBrush shadowBrush = new LinearGradientBrush(shadowArea, Color.FromArgb(60, Color.Black), Color.FromArgb(60, Color.White), 90f);
                 e.Graphics.FillRectangle(shadowBrush, shadowArea);
+                shadowBrush.Dispose();
             }
 
             switch (_style)
@@ -122,7 +124,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
                     pStart = new Point(0, tsArea.Height - 1);
                     pEnd = new Point(tsArea.Width, tsArea.Height - 1);
-                    e.Graphics.DrawLine(new Pen(VisualStyleInformation.TextControlBorder), pStart, pEnd);
+                    using (Pen bottom = new Pen(VisualStyleInformation.TextControlBorder))
+                        e.Graphics.DrawLine(bottom, pStart, pEnd);
                     break;
             }
             _roundedPen.Dispose();
@@ -133,8 +136,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
             // Without a shadow the last pixel row takes ToolstripColor; with a shadow in Straight
             // style it is repainted in BackColor.
-            if (!_drawDropShadow) e.Graphics.DrawLine(new Pen(_toolstripColor), StartPoint, EndPoint);
-            if (_drawDropShadow && _style == ToolStripStyle.Straight) e.Graphics.DrawLine(new Pen(BackColor), StartPoint, EndPoint);
+            if (!_drawDropShadow) using (Pen last = new Pen(_toolstripColor)) e.Graphics.DrawLine(last, StartPoint, EndPoint);
+            if (_drawDropShadow && _style == ToolStripStyle.Straight) using (Pen last = new Pen(BackColor)) e.Graphics.DrawLine(last, StartPoint, EndPoint);
         }
 
         private void InitializeComponent()

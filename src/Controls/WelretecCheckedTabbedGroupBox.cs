@@ -147,7 +147,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 		{
 			get
 			{
-				return base.Text;
+				// The full text; only the displayed base.Text, which painting reads, is shortened.
+				return _originalText;
 			}
 			set
 			{
@@ -290,8 +291,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 		{
 			base.OnControlAdded(e);
 			// A newly added child picks up the current checked state instead of keeping its own
-			// Enabled value.
-			Checked = _checked;	// this gets the checked state right
+			// Enabled value; the state itself does not change, so CheckedChanged is not raised.
+			e.Control.Enabled = _checked;	// this gets the checked state right
 		}
 		/// <summary>
 		/// Press and drawing the tab check appropriately.
@@ -352,7 +353,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 			e.Graphics.SmoothingMode = CurrentTheme.Theme.ControlSmoothing;
 			DrawControlBase(e.Graphics);
 
-			SizeF headerSize = CurrentTheme.Theme.GetTextSize(CurrentTheme.Theme.GroupBoxTextStyle, Font, e.Graphics, Text);
+			SizeF headerSize = CurrentTheme.Theme.GetTextSize(CurrentTheme.Theme.GroupBoxTextStyle, Font, e.Graphics, base.Text);
 			Int32 cornerRadius = CurrentTheme.Theme.ControlCornerRadius;
 			Int32 cornerDiameter = cornerRadius * 2;
 
@@ -367,12 +368,12 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 			if (Enabled)
 			{
 				CheckBoxRenderer.DrawCheckBox (e.Graphics, new Point ((Int32)pointX, (Int32)pointY), _checkState);
-				CurrentTheme.Theme.DrawStyledText(e.Graphics, Font, Text, pointX + _checkBoxSize, pointY, CurrentTheme.Theme.GroupBoxTextStyle, CurrentTheme.Theme.GroupBoxTextForeColorEnabled, CurrentTheme.Theme.GroupBoxTextBackColorEnabled);
+				CurrentTheme.Theme.DrawStyledText(e.Graphics, Font, base.Text, pointX + _checkBoxSize, pointY, CurrentTheme.Theme.GroupBoxTextStyle, CurrentTheme.Theme.GroupBoxTextForeColorEnabled, CurrentTheme.Theme.GroupBoxTextBackColorEnabled);
 			}
 			else
 			{
 				CheckBoxRenderer.DrawCheckBox (e.Graphics, new Point ((Int32)pointX, (Int32)pointY), _checked ? CheckBoxState.CheckedDisabled : CheckBoxState.UncheckedDisabled);
-				CurrentTheme.Theme.DrawStyledText(e.Graphics, Font, Text, pointX + _checkBoxSize, pointY, CurrentTheme.Theme.GroupBoxTextStyle, CurrentTheme.Theme.GroupBoxTextForeColorDisabled, CurrentTheme.Theme.GroupBoxTextBackColorDisabled);
+				CurrentTheme.Theme.DrawStyledText(e.Graphics, Font, base.Text, pointX + _checkBoxSize, pointY, CurrentTheme.Theme.GroupBoxTextStyle, CurrentTheme.Theme.GroupBoxTextForeColorDisabled, CurrentTheme.Theme.GroupBoxTextBackColorDisabled);
 			}
 		}
 
@@ -387,15 +388,15 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 		/// <param name="gfx">Graphics.</param>
 		private void DrawControlBase(Graphics gfx)
 		{
-			SizeF headerSize = CurrentTheme.Theme.GetTextSize(CurrentTheme.Theme.GroupBoxTextStyle, Font, gfx, Text);
+			SizeF headerSize = CurrentTheme.Theme.GetTextSize(CurrentTheme.Theme.GroupBoxTextStyle, Font, gfx, base.Text);
 			Size tabIntervals = new Size((Int32)headerSize.Width, (Int32)headerSize.Height);
 
 			// A tab outline is drawn only when there is header text; empty text gives a plain
 			// rounded box.
-			GraphicsPath tabbedPath = Text == String.Empty ? GetStandardPath(0) : GetTabbedPath(0, tabIntervals);
-			GraphicsPath tabbedFill = Text == String.Empty ? GetStandardPath(0) : GetTabbedPath(0, tabIntervals);
+			GraphicsPath tabbedPath = base.Text == String.Empty ? GetStandardPath(0) : GetTabbedPath(0, tabIntervals);
+			GraphicsPath tabbedFill = base.Text == String.Empty ? GetStandardPath(0) : GetTabbedPath(0, tabIntervals);
 			// Offset 1 shifts the shadow path one pixel inward from the border path.
-			GraphicsPath tabbedShadow = Text == String.Empty ? GetStandardPath(1) : GetTabbedPath(1, tabIntervals);
+			GraphicsPath tabbedShadow = base.Text == String.Empty ? GetStandardPath(1) : GetTabbedPath(1, tabIntervals);
 
 			Pen outerBorderPen = new Pen(CurrentTheme.Theme.ControlBorderOuterColor);
 			outerBorderPen.Width = CurrentTheme.Theme.ControlBorderOuterWidth;
@@ -429,7 +430,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 				GraphicsPath borderBottomPath = GetStatusBarPath(0, _statusBarHeight);
 				GraphicsPath shadowBottomPath = GetStatusBarPath(1, _statusBarHeight);
 
-				LinearGradientBrush brStatusFill = new LinearGradientBrush(new RectangleF(borderBottomPath.PathPoints[0].X, borderBottomPath.PathPoints[0].Y, Width, _statusBarHeight), Enabled ? CurrentTheme.Theme.GroupBoxStatusBackColorBeginEnabled : CurrentTheme.Theme.GroupBoxStatusBackColorBeginDisabled, Enabled ? CurrentTheme.Theme.GroupBoxStatusBackColorEndEnabled : CurrentTheme.Theme.GroupBoxStatusBackColorBeginDisabled, CurrentTheme.Theme.GroupBoxStatusBackColorAngle);
+				LinearGradientBrush brStatusFill = new LinearGradientBrush(new RectangleF(borderBottomPath.PathPoints[0].X, borderBottomPath.PathPoints[0].Y, Width, _statusBarHeight), Enabled ? CurrentTheme.Theme.GroupBoxStatusBackColorBeginEnabled : CurrentTheme.Theme.GroupBoxStatusBackColorBeginDisabled, Enabled ? CurrentTheme.Theme.GroupBoxStatusBackColorEndEnabled : CurrentTheme.Theme.GroupBoxStatusBackColorEndDisabled, CurrentTheme.Theme.GroupBoxStatusBackColorAngle);
 				gfx.FillPath(brStatusFill, borderBottomPath);
 
 				gfx.DrawPath(borderPen, borderBottomPath);
@@ -762,6 +763,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 		private void InitializeComponent()
 		{
 			components = new System.ComponentModel.Container();
+			components.Add(_statusBarTimer);
+			components.Add(_statusBarFaderTimer);
 		}
 		#endregion
 		#endregion

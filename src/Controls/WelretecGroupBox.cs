@@ -120,7 +120,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 					CurrentTheme.Theme.GroupBoxHeaderTextBackColorEnabled);
 			else
 				CurrentTheme.Theme.DrawStyledText(e.Graphics, Font, Text, loc.X, loc.Y,
-					CurrentTheme.Theme.GroupBoxTextStyle, CurrentTheme.Theme.GroupBoxHeaderTextForeColorDisabled,
+					CurrentTheme.Theme.GroupBoxHeaderTextStyle, CurrentTheme.Theme.GroupBoxHeaderTextForeColorDisabled,
 					CurrentTheme.Theme.GroupBoxHeaderTextBackColorDisabled);
 		}
 

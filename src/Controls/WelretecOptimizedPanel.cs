@@ -124,7 +124,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             {
                 // Without a parent there is nothing to show through, so the panel falls back to
                 // its own BackColor.
-                e.Graphics.FillRectangle(new SolidBrush(BackColor), ClientRectangle);
+                using (var brush = new SolidBrush(BackColor))
+                    e.Graphics.FillRectangle(brush, ClientRectangle);
             }
         }
 		#endregion

@@ -296,8 +296,9 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 int sX = this.ClientSize.Width / 2 - (int)(gfx.MeasureString(lines[a], this.Font).Width / 2);
                 int sY = this.ClientSize.Height / 2 - (int)(gfx.MeasureString(lines[a], this.Font).Height / 2) + (this.Font.Height * a);
 
+                // Several lines move up by half the block's extra height, so the block is centred.
                 if (lines.Count > 1)
-                    sY -= this.Font.Height * lines.Count == 1 ? 0 : lines.Count;
+                    sY -= this.Font.Height * (lines.Count - 1) / 2;
                 if (enabled)
                     CurrentTheme.Theme.DrawStyledText(gfx, this.Font, lines[a], sX, sY, CurrentTheme.Theme.PanelTextStyle, CurrentTheme.Theme.PanelTextForeColorEnabled, CurrentTheme.Theme.PanelTextBackColorEnabled);
                 else
@@ -358,6 +359,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.components.Add(_toolTip);
         }
 
         #endregion

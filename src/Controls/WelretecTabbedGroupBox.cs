@@ -176,11 +176,11 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 		[Category("Appearance")]
 		public override string Text
 		{
-			get { return base.Text; }
+			get { return _originalText; }
 			set
 			{
-				// Keeps the full caption so a later font change can fit it again. Only the
-				// displayed base.Text is shortened.
+				// Keeps the full caption, which Text returns, so a later font change can fit it
+				// again. Only the displayed base.Text, which painting reads, is shortened.
 				_originalText = (string) value.Clone();
 				// If the tab would be as wide as the client area or wider, the caption is cut down
 				// and ends in "...".
@@ -379,7 +379,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 			DrawControlBase(e.Graphics);
 
 			//Calculate text size
-			var textSize = CurrentTheme.Theme.GetTextSize(CurrentTheme.Theme.GroupBoxTextStyle, Font, e.Graphics, Text);
+			var textSize = CurrentTheme.Theme.GetTextSize(CurrentTheme.Theme.GroupBoxTextStyle, Font, e.Graphics, base.Text);
 
 			//Calculate spacing
 			var cornerRadius = CurrentTheme.Theme.ControlCornerRadius;
@@ -396,11 +396,11 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
 			//Draw text
 			if(Enabled)
-				CurrentTheme.Theme.DrawStyledText(e.Graphics, Font, Text, x, y,
+				CurrentTheme.Theme.DrawStyledText(e.Graphics, Font, base.Text, x, y,
 												  CurrentTheme.Theme.GroupBoxTextStyle, CurrentTheme.Theme.GroupBoxTextForeColorEnabled,
 												  CurrentTheme.Theme.GroupBoxTextBackColorEnabled);
 			else
-				CurrentTheme.Theme.DrawStyledText(e.Graphics, Font, Text, x, y,
+				CurrentTheme.Theme.DrawStyledText(e.Graphics, Font, base.Text, x, y,
 												  CurrentTheme.Theme.GroupBoxTextStyle, CurrentTheme.Theme.GroupBoxTextForeColorDisabled,
 												  CurrentTheme.Theme.GroupBoxTextBackColorDisabled);
 		}
@@ -414,22 +414,22 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 		private void DrawControlBase(Graphics gfx)
 		{
 			//Measure tab text
-			var textSize = CurrentTheme.Theme.GetTextSize(CurrentTheme.Theme.GroupBoxTextStyle, Font, gfx, Text);
+			var textSize = CurrentTheme.Theme.GetTextSize(CurrentTheme.Theme.GroupBoxTextStyle, Font, gfx, base.Text);
 			// The measured size is cut down to whole pixels for the path geometry and the minimum
 			// size.
 			var size = new Size((int) textSize.Width, (int) textSize.Height);
 
 			//Create paths
-			GraphicsPath outerPath = Text == string.Empty
+			GraphicsPath outerPath = base.Text == string.Empty
 									 ? GetStandardPath(0)
 									 : GetTabbedPath(0, size);
 			// The fill uses its own copy of the outer path, while innerPath is inset by one pixel
 			// for the inner border. A caption of exactly empty uses the plain rounded box with no
 			// tab.
-			GraphicsPath innerFillPath = Text == string.Empty
+			GraphicsPath innerFillPath = base.Text == string.Empty
 										 ? GetStandardPath(0)
 										 : GetTabbedPath(0, size);
-			GraphicsPath innerPath = Text == string.Empty
+			GraphicsPath innerPath = base.Text == string.Empty
 									 ? GetStandardPath(1)
 									 : GetTabbedPath(1, size);
 
@@ -482,7 +482,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 																										  GroupBoxStatusBackColorBeginDisabled,
 																	  Enabled
 																	  ? CurrentTheme.Theme.GroupBoxStatusBackColorEndEnabled
-																	  : CurrentTheme.Theme.GroupBoxStatusBackColorBeginDisabled,
+																	  : CurrentTheme.Theme.GroupBoxStatusBackColorEndDisabled,
 																	  CurrentTheme.Theme.GroupBoxStatusBackColorAngle);
 				gfx.FillPath(statusFillBrush, statusOuterPath);
 				gfx.DrawPath(middlePen, statusOuterPath);
@@ -806,6 +806,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 		private void InitializeComponent()
 		{
 			components = new Container();
+			components.Add(_statusBarTimer);
+			components.Add(_statusBarFaderTimer);
 			SuspendLayout();
 			
 			BackColor = Color.Transparent;

@@ -50,17 +50,22 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
         [Fact]
         public void TabbedCaptionIsCutToFitWithAnEllipsis()
         {
+            const string caption = "A caption far too long for the tab of this box";
             WelretecTabbedGroupBox box = new WelretecTabbedGroupBox();
+            using (Ui.UseTheme(HeaderTheme(AlignmentType.Left, PositionType.Top)))
             using (Ui.Show(box))
             {
                 box.Text = "Short";
                 Assert.Equal("Short", box.Text);
-                box.Text = "A caption far too long for the tab of this box";
-                Assert.EndsWith("...", box.Text);
-                Assert.StartsWith(box.Text.Substring(0, box.Text.Length - 3), "A caption far too long for the tab of this box");
+                box.Text = caption;
+                // Text keeps the whole caption; the tab shows it cut to fit.
+                Assert.Equal(caption, box.Text);
+                Rectangle cut = Ui.Find(Ui.Paint(box), Color.Red, 60);
+                Assert.InRange(cut.Right, box.Width / 2, box.Width - 12);
                 box.Width = 600;
                 box.Font = new Font(box.Font.FontFamily, box.Font.Size);
-                Assert.Equal("A caption far too long for the tab of this box", box.Text);
+                Assert.Equal(caption, box.Text);
+                Assert.True(Ui.Find(Ui.Paint(box), Color.Red, 60).Right > cut.Right + 100);
             }
         }
 

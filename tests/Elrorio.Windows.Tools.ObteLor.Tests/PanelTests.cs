@@ -33,7 +33,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
             {
                 Rectangle title = Ui.Find(Ui.Paint(panel), Color.Red, 60);
                 Assert.InRange(title.Left + title.Width / 2, 95, 105);
-                Assert.InRange(title.Top + title.Height / 2, 42, 58);
+                Assert.InRange(title.Top + title.Height / 2, 47, 53);
 
                 panel.Enabled = false;
                 Assert.False(panel.AutoScroll);

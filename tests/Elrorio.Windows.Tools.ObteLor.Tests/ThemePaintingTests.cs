@@ -68,6 +68,12 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
             Assert.Equal(Ui.Find(atPoint, Color.Red, 10).Width, Ui.Find(inRectangle, Color.Red, 10).Width);
             bool bold = style == TextRenderStyle.EmbossedBold || style == TextRenderStyle.OutlinedBold;
             Assert.Equal(bold, theme.GetStyledFont(style, font).Bold);
+
+            // A point-sized font is measured in points, as the styled font draws it.
+            Font points = new Font(FontFamily.GenericSansSerif, 12f);
+            SizeF size = theme.GetTextSize(style, points, gfx, "HIH");
+            Assert.Equal(gfx.MeasureString("HIH", points).Width, size.Width, 2);
+            Assert.Equal(gfx.MeasureString("HIH", theme.GetStyledFont(style, points)).Height, size.Height, 2);
         }
 
         [Fact]

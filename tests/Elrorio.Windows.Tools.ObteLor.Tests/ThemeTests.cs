@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Elrorio.Windows.Tools.ObteLor.Controls;
 using Elrorio.Windows.Tools.ObteLor.Controls.Design;
@@ -124,6 +125,9 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
             Assert.Equal(0, changes);
         }
     
+        /// <summary>
+        /// A disposed control leaves the theme and releases the tool tips and timers it made.
+        /// </summary>
         [Fact]
         public void DisposedControlsAreUnregistered()
         {
@@ -135,10 +139,22 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
                     new WelretecButton(), new WelretecCheckBox(), new WelretecComboBox(), new WelretecListBox(),
                     new WelretecCheckedListBox(), new WelretecNumericUpDown(), new WelretecTrackNumericUpDown(),
                     new WelretecGroupBox(), new WelretecTabbedGroupBox(), new WelretecCheckedTabbedGroupBox(),
-                    new WelretecPanel(), new WelretecOptimizedPanel()
+                    new WelretecPanel(), new WelretecOptimizedPanel(), new WelretecButtonTrackNumericUpDown(),
+                    new PxyButtonNumericUpDown(), new WelretecButtonComboBox()
                 };
+                int parts = 0, released = 0;
+                foreach (Control control in controls)
+                    for (Type type = control.GetType(); type.Assembly == typeof(WelretecButton).Assembly; type = type.BaseType)
+                        foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                            if (typeof(ToolTip).IsAssignableFrom(field.FieldType) || field.FieldType == typeof(Timer))
+                            {
+                                parts++;
+                                ((Component)field.GetValue(control)).Disposed += delegate { released++; };
+                            }
                 foreach (Control control in controls)
                     control.Dispose();
+                Assert.Equal(17, parts);
+                Assert.Equal(parts, released);
 
                 PropertyChangedEventHandler handlers = (PropertyChangedEventHandler)Ui.Field(theme, "PropertyChanged");
                 if (handlers != null)

@@ -1850,6 +1850,8 @@ gfx.DrawLine(borderPen, 0, 0, 0, tabSize.Height);
 gfx.DrawLine(borderPen, tabSize.Width, 0, tabSize.Width, tabSize.Height);
 break;
 }
+borderPen.Dispose();
+backBrush.Dispose();
 }
 /// <summary>
 /// In this point overload, text is drawn at x,y with no wrapping or alignment. In every style the
@@ -2096,19 +2098,25 @@ highlightPath.CloseFigure();
 // This shrinks the rectangle by one pixel on each side (X and Y +1, Width and Height -2). The fill
 // then sits under the highlight path and leaves the outer ring for the border.
 rectangle.Inflate(new Size(-1, -1));
-graphics.FillRectangle(new SolidBrush(baseColor), rectangle);
-graphics.DrawPath(new Pen(highlightColor), highlightPath);
+using (SolidBrush fill = new SolidBrush(baseColor))
+graphics.FillRectangle(fill, rectangle);
+using (Pen highlight = new Pen(highlightColor))
+graphics.DrawPath(highlight, highlightPath);
 // This is the integer half of the shrunk height. A 20-pixel selection becomes 18 after shrinking,
 // and its top half is 9. At 3 pixels or less the half is 0, and the LinearGradientBrush
 // constructor throws ArgumentException for a rectangle with zero height.
 var topHalf = new Rectangle(rectangle.Location, new Size(rectangle.Width, rectangle.Height/2));
 // A white gloss fades from alpha 128 (about 50%) to alpha 64 (about 25%) over the top half. It is
 // painted after the highlight path, so it tints that line too.
-graphics.FillRectangle(new LinearGradientBrush(topHalf, Color.FromArgb(128, Color.White), Color.FromArgb(64, Color.White), LinearGradientMode.Vertical), topHalf);
+using (LinearGradientBrush gloss = new LinearGradientBrush(topHalf, Color.FromArgb(128, Color.White), Color.FromArgb(64, Color.White), LinearGradientMode.Vertical))
+graphics.FillRectangle(gloss, topHalf);
 // Anti-aliasing is switched on only for the border, which is drawn last so it stays on top. The
 // mode is left set, so the caller's Graphics keeps AntiAlias after this returns.
 graphics.SmoothingMode = SmoothingMode.AntiAlias;
-graphics.DrawPath(new Pen(borderColor), borderPath);
+using (Pen border = new Pen(borderColor))
+graphics.DrawPath(border, borderPath);
+borderPath.Dispose();
+highlightPath.Dispose();
 }
 private void DrawSelectionFlat(Graphics graphics, Rectangle rectangle, Color color1, Color color2)
 {
@@ -2123,15 +2131,18 @@ if (color1 == Color.Empty)
 // The fallback uses the colour table's MenuItemSelected fill with the system highlight border. The
 // assignment above requires WelretecVisualStyle to derive from ProfessionalColorTable, and it replaces
 // the stock table only while WelretecVisualStyle.UserStyle is true.
-graphics.FillRectangle(new SolidBrush(colors.MenuItemSelected), rectangle);
+using (SolidBrush fill = new SolidBrush(colors.MenuItemSelected))
+graphics.FillRectangle(fill, rectangle);
 // Width and Height are reduced by one because DrawRectangle outlines Width + 1 by Height + 1
 // pixels. This keeps the border inside the rectangle that was filled.
 graphics.DrawRectangle(SystemPens.Highlight, new Rectangle(rectangle.X, rectangle.Y, rectangle.Width - 1, rectangle.Height - 1));
 }
 else
 {
-graphics.FillRectangle(new SolidBrush(color1), rectangle);
-graphics.DrawRectangle(new Pen(color2), new Rectangle(rectangle.X, rectangle.Y, rectangle.Width - 1, rectangle.Height - 1));
+using (SolidBrush fill = new SolidBrush(color1))
+graphics.FillRectangle(fill, rectangle);
+using (Pen border = new Pen(color2))
+graphics.DrawRectangle(border, new Rectangle(rectangle.X, rectangle.Y, rectangle.Width - 1, rectangle.Height - 1));
 }
 }
 private void DrawSelectionStandard(Graphics graphics, Rectangle rectangle, Color color)
@@ -2142,9 +2153,11 @@ colors = new WelretecVisualStyle();
 // An empty colour falls back to the table's MenuItemSelected; any other colour, even a fully
 // transparent one, is used as given.
 if (color == Color.Empty)
-graphics.FillRectangle(new SolidBrush(colors.MenuItemSelected), rectangle);
+using (SolidBrush fill = new SolidBrush(colors.MenuItemSelected))
+graphics.FillRectangle(fill, rectangle);
 else
-graphics.FillRectangle(new SolidBrush(color), rectangle);
+using (SolidBrush fill = new SolidBrush(color))
+graphics.FillRectangle(fill, rectangle);
 }
 private void DrawSelectionBar(Graphics graphics, Rectangle rectangle, Color highlightColor, Color baseColor, Color borderColor)
 {
@@ -2157,15 +2170,19 @@ WelretecColor color1 = new WelretecColor(baseColor);
 // This is the top stop of the gradient: baseColor lifted by 0.2 luminance. With an angle of 90 the
 // first colour sits at the top, so the bar darkens from this colour to baseColor at the bottom.
 color1.Luminance += 0.2f;
-graphics.FillRectangle(new LinearGradientBrush(rectangle, color1.Color, baseColor, 90), rectangle);
+using (LinearGradientBrush fill = new LinearGradientBrush(rectangle, color1.Color, baseColor, 90))
+graphics.FillRectangle(fill, rectangle);
 // A gloss covers the whole bar: white from alpha 90 (about 35%) at the top to fully transparent at
 // the bottom.
-graphics.FillRectangle(new LinearGradientBrush(rectangle, Color.FromArgb(90, Color.White), Color.FromArgb(0, Color.White), 90), rectangle);
+using (LinearGradientBrush gloss = new LinearGradientBrush(rectangle, Color.FromArgb(90, Color.White), Color.FromArgb(0, Color.White), 90))
+graphics.FillRectangle(gloss, rectangle);
 rectangle.Height -= 1;
-graphics.DrawRectangle(new Pen(borderColor), rectangle);
+using (Pen border = new Pen(borderColor))
+graphics.DrawRectangle(border, rectangle);
 // The highlight outline is drawn one pixel inside the border on every side.
 rectangle.Inflate(-1, -1);
-graphics.DrawRectangle(new Pen(highlightColor), rectangle);
+using (Pen highlight = new Pen(highlightColor))
+graphics.DrawRectangle(highlight, rectangle);
 }
 public void DrawEmptyText(Graphics gfx, Rectangle clientRect, string emptyText, Font font, Font displayFont, TextRenderStyle style, Color textColor, Color shadowColor)
 {
@@ -2181,8 +2198,9 @@ for (int li = 0; li <= lines.Count - 1; li++) {
 // measuring 60 pixels give midX = 100 - 30 = 70.
 int midX = (clientRect.Width / 2) - (int)(gfx.MeasureString(lines[li], displayFont).Width / 2);
 int midY = (clientRect.Height / 2) - (int)(gfx.MeasureString(lines[li], displayFont).Height / 2) + (font.Height * li);
+// Several lines move up by half the block's extra height, so the block is centred.
 if (lines.Count > 1)
-midY -= (font.Height * lines.Count == 1 ? 0 : lines.Count);
+midY -= font.Height * (lines.Count - 1) / 2;
 // Positions are truncated to whole pixels before being passed on as floats.
 DrawStyledText(gfx, displayFont, lines[li], midX, midY, style, textColor, shadowColor);
 }
@@ -2220,17 +2238,16 @@ return font;
 }
 /// <summary>
 /// Width is measured with the font as given, and only Height comes from the copy built below. The
-/// copy passes font.Size with GraphicsUnit.Pixel, so the size is read as a pixel count whatever
-/// unit the original font uses. The copy is bold only for EmbossedBold and OutlinedBold.
+/// copy keeps the font's size and unit, and is bold only for EmbossedBold and OutlinedBold.
 /// </summary>
 public SizeF GetTextSize(TextRenderStyle style, Font font, Graphics gfx, string text)
 {
 SizeF size = new Size();
 Font bold = null;
 if (style == TextRenderStyle.EmbossedBold || style == TextRenderStyle.OutlinedBold)
-bold = new Font(font.FontFamily, font.Size, FontStyle.Bold, GraphicsUnit.Pixel);
+bold = new Font(font.FontFamily, font.Size, FontStyle.Bold, font.Unit);
 else
-bold = new Font(font.FontFamily, font.Size, FontStyle.Regular, GraphicsUnit.Pixel);
+bold = new Font(font.FontFamily, font.Size, FontStyle.Regular, font.Unit);
 size.Width = gfx.MeasureString(text, font).Width;
 size.Height = gfx.MeasureString(text, bold).Height;
 if (bold != null)
