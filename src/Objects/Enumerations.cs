@@ -214,10 +214,10 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects {
     /// </summary>
     public enum GLLines : uint {
         /// <summary>
-        /// Smooth here shares 0x0B10 with GLPoints.Smooth and GLOptionType.PointSmooth, while
-        /// GLOptionType.LineSmooth is 0x0B20, so this member enables point smoothing.
+        /// Smooth shares 0x0B20 with GLOptionType.LineSmooth, so this member enables line
+        /// smoothing.
         /// </summary>
-        Smooth = 0x0B10,
+        Smooth = 0x0B20,
         Stipple = 0x0B24,
         StipplePattern = 0x0B25,
         StippleRepeat = 0x0B26,
@@ -405,8 +405,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects {
     }
 
     /// <summary>
-    /// Adjacency and Patches values are hexadecimal, so LinesAdjacency is 16, not 10; the four
-    /// adjacency members have consecutive values 0x10 to 0x13.
+    /// Adjacency and Patches values are hexadecimal, so LinesAdjacency is 10; the four adjacency
+    /// members have consecutive values 0x0A to 0x0D, and Patches is 0x0E.
     /// </summary>
     public enum GLPrimativeType : uint {
         Points = 0x0000,
@@ -419,11 +419,11 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects {
         Quads = 0x0007,
         QuadStrip = 0x0008,
         Polygon = 0x0009,
-        LinesAdjacency = 0x0010,
-        LineStripAdjacency = 0x0011,
-        TrianglesAdjacency = 0x0012,
-        TriangleAdjacency = 0x0013,
-        Patches = 0x0014
+        LinesAdjacency = 0x000A,
+        LineStripAdjacency = 0x000B,
+        TrianglesAdjacency = 0x000C,
+        TriangleAdjacency = 0x000D,
+        Patches = 0x000E
     }
 
     /// <summary>
@@ -519,8 +519,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects {
         TextureCubeMap = 0x8513,
         TextureCubeMapArray = 0x9009,
         TextureBuffer = 0x8C2A,
-        Texture2DMultiSample = 0x9104,
-        Texture2DMultiSampleArray = 0x9105
+        Texture2DMultiSample = 0x9100,
+        Texture2DMultiSampleArray = 0x9102
     }
 
     /// <summary>

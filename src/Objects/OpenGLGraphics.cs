@@ -172,6 +172,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects
         // source color is written directly.
         case BlendType.Invert:
           OpenGL.glEnable(GLOptionType.AlphaTest);
+          OpenGL.glAlphaFunc(GLConditionFuncType.Greater, 0f);
           OpenGL.glEnable(GLOptionType.ColorLogicOp);
           OpenGL.glLogicOp(GLOpCodeType.CopyInverted);
           break;

@@ -28,11 +28,11 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects
 			this._textureId = texture.TextureId;
 			this._color = color;
 			// Corners run position, right, far corner, down, so 0-1-2-3 traces the rectangle's
-			// edge. The size comes from copyRect unscaled, so one texel maps to one unit.
+			// edge. The size is copyRect's times scale, so one texel maps to scale units.
 			this._vertices[0] = new System.Drawing.PointF(position.X, position.Y);
-			this._vertices[1] = new System.Drawing.PointF(copyRect.Width + _vertices[0].X, position.Y);
-			this._vertices[2] = new System.Drawing.PointF(copyRect.Width + _vertices[0].X, copyRect.Height + _vertices[0].Y);
-			this._vertices[3] = new System.Drawing.PointF(position.X, copyRect.Height + _vertices[0].Y);
+			this._vertices[1] = new System.Drawing.PointF(copyRect.Width * scale.X + _vertices[0].X, position.Y);
+			this._vertices[2] = new System.Drawing.PointF(copyRect.Width * scale.X + _vertices[0].X, copyRect.Height * scale.Y + _vertices[0].Y);
+			this._vertices[3] = new System.Drawing.PointF(position.X, copyRect.Height * scale.Y + _vertices[0].Y);
 			// Dividing by the uploaded (padded) texture size turns pixels into 0..1 coordinates.
 			// Example: X=32, Width=32 on a 128-wide texture gives u from 0.25 to 0.5.
 			float x = (float)(copyRect.X / texture.TextureWidth * 1.0);
@@ -40,11 +40,10 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects
 			float width = (float)(copyRect.Right / texture.TextureWidth * 1.0);
 			float height = (float)(copyRect.Bottom / texture.TextureHeight * 1.0);
 			this._textureCoordinates[0] = new System.Drawing.PointF(x, y);
-			// Scale multiplies only the right and bottom coordinates; the left and top ones stay
-			// unscaled.
-			this._textureCoordinates[1] = new System.Drawing.PointF(width * scale.X, y);
-			this._textureCoordinates[2] = new System.Drawing.PointF(width * scale.X, height * scale.Y);
-			this._textureCoordinates[3] = new System.Drawing.PointF(x, height * scale.Y);
+			// The sampled region is copyRect whatever the scale.
+			this._textureCoordinates[1] = new System.Drawing.PointF(width, y);
+			this._textureCoordinates[2] = new System.Drawing.PointF(width, height);
+			this._textureCoordinates[3] = new System.Drawing.PointF(x, height);
 		}
 	}
 }

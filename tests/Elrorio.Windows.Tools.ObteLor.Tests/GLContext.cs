@@ -52,6 +52,19 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
             return Color.FromArgb(rgba[3], rgba[0], rgba[1], rgba[2]);
         }
 
+        /// <summary>
+        /// The first error OpenGL recorded since the last call, 0 when there was none.
+        /// </summary>
+        public int Error()
+        {
+            return glGetError();
+        }
+
+        public bool IsEnabled(int cap)
+        {
+            return glIsEnabled(cap);
+        }
+
         public void Dispose()
         {
             glXMakeContextCurrent(_display, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
@@ -75,6 +88,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
         [DllImport(GL)] private static extern void glOrtho(double left, double right, double bottom, double top, double near, double far);
         [DllImport(GL)] private static extern void glTranslatef(float x, float y, float z);
         [DllImport(GL)] private static extern void glFinish();
+        [DllImport(GL)] private static extern int glGetError();
+        [DllImport(GL)] private static extern bool glIsEnabled(int cap);
         [DllImport(GL)] private static extern void glReadPixels(int x, int y, int width, int height, int format, int type, byte[] pixels);
     }
 }

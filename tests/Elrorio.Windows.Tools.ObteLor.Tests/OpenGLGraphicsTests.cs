@@ -93,6 +93,12 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
                 AssertPixel(gl, 5, 13, Color.Magenta);
                 AssertPixel(gl, 6, 12, Background);
 
+                // A scale of 2 draws the same texel over 2 by 2 pixels.
+                g.DrawTexture(1, new Point(20, 4), new Rectangle(1, 0, 1, 1), 0f, new SizeF(2f, 2f), Color.White);
+                AssertPixel(gl, 20, 4, Color.Lime);
+                AssertPixel(gl, 21, 5, Color.Lime);
+                AssertPixel(gl, 22, 4, Background);
+
                 g.LoadTexture(1, new[,] { { Color.White.ToArgb() } });
                 g.DrawTexture(1, new Point(20, 20), Color.White);
                 AssertPixel(gl, 20, 20, Color.White);
@@ -203,6 +209,34 @@ namespace Elrorio.Windows.Tools.ObteLor.Tests
                 AssertPixel(gl, 13, 13, Background);
                 AssertPixel(gl, 22, 2, Color.Lime);
                 AssertPixel(gl, 19, 5, Background);
+            }
+        }
+
+        [Fact]
+        public void EnumerationsHoldTheTokensOpenGLTakes()
+        {
+            using (GLContext gl = new GLContext(32, 32))
+            {
+                OpenGLGraphics g = new OpenGLGraphics();
+                g.DrawClear(Background);
+                OpenGL.glColor4(Color.Red);
+                OpenGL.glBegin(GLPrimativeType.LinesAdjacency);
+                OpenGL.glVertex2f(2, 10);
+                OpenGL.glVertex2f(4, 10);
+                OpenGL.glVertex2f(20, 10);
+                OpenGL.glVertex2f(28, 10);
+                OpenGL.glEnd();
+                Assert.Equal(0, gl.Error());
+                AssertPixel(gl, 12, 10, Color.Red);
+                AssertPixel(gl, 2, 10, Background);
+
+                OpenGL.glEnable((GLOptionType)GLLines.Smooth);
+                Assert.True(gl.IsEnabled((int)GLOptionType.LineSmooth));
+                OpenGL.glDisable((GLOptionType)GLLines.Smooth);
+
+                OpenGL.glBindTexture(GLTextureType.Texture2DMultiSample, 9);
+                Assert.Equal(0, gl.Error());
+                OpenGL.glDeleteTexture(9);
             }
         }
 
