@@ -148,11 +148,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             {
                 // Index 0 is the first row, so zero-based even indices take the odd colour.
                 using (SolidBrush row = new SolidBrush((e.Index % 2 == 0) ? backColorOdd : backColorEven))
-                    e.Graphics.FillRectangle
-                    (
-                        row,
-                        e.Bounds
-                    );
+                    e.Graphics.FillRectangle(row, e.Bounds);
 
                 OnDrawText(e, Font, textLocation, text);
             }
