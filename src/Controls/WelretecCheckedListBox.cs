@@ -132,7 +132,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 _allowFontChange = true;
                 // Row height is driven through Font: a pixel font whose size equals _height is
                 // set, and the list's item height follows it.
-                Font = new Font("Microsoft Sans Serif", (float)_height, GraphicsUnit.Pixel);
+                Font = new Font("Microsoft Sans Serif", _height, GraphicsUnit.Pixel);
                 _allowFontChange = false;
 
                 base.Invalidate();
@@ -215,8 +215,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             // Rows that fit, rounded up, plus the first visible index give an exclusive end index,
             // capped at Items.Count. With height 95, rows of 17 and topIndex 3: ceil(5.59) = 6, so
             // rows 3 to 8 are drawn.
-            int numDraw = (int)Math.Ceiling((double)this.ClientSize.Height / (double)ItemHeight) + topIndex;
-            numDraw = numDraw > Items.Count ? Items.Count : numDraw;
+            int last = (int)Math.Ceiling((double)this.ClientSize.Height / ItemHeight) + topIndex;
+            last = last > Items.Count ? Items.Count : last;
 
             // Every item is measured on each paint, not only the visible ones, so HorizontalExtent
             // is current before rows are placed.
@@ -224,7 +224,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
             if (Items.Count > 0)
             {
-                for (int i = topIndex; i < numDraw; i++)
+                for (int i = topIndex; i < last; i++)
                 {
                     // Each row is shifted left by the horizontal scroll offset and is as wide as
                     // HorizontalExtent, so the whole row scrolls sideways.
@@ -240,12 +240,12 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 // An empty list shows the disabled panel gradient and the placeholder text instead
                 // of rows.
                 e.Graphics.SmoothingMode = SmoothingMode.None;
-                LinearGradientBrush bgColorB = new LinearGradientBrush(ClientRectangle,
+                LinearGradientBrush ctrlBackBrush = new LinearGradientBrush(ClientRectangle,
                     Design.CurrentTheme.Theme.PanelBackColorBeginDisabled,
                     Design.CurrentTheme.Theme.PanelBackColorEndDisabled,
                     Elrorio.Windows.Tools.ObteLor.Controls.Design.CurrentTheme.Theme.PanelBackColorAngle);
-                e.Graphics.FillRectangle(bgColorB, ClientRectangle);
-                bgColorB.Dispose();
+                e.Graphics.FillRectangle(ctrlBackBrush, ClientRectangle);
+                ctrlBackBrush.Dispose();
                 e.Graphics.SmoothingMode = Elrorio.Windows.Tools.ObteLor.Controls.Design.CurrentTheme.Theme.ControlSmoothing;
 
                 OnDrawEmptyText(e);
@@ -424,7 +424,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             string itemText = OnGetText(e);
             // Half the row height; the check box top is placed 6 pixels above it. A row of 17
             // gives a middle of 8 and a box at Y + 2.
-            int checkBoxYpos = e.Bounds.Height / 2;
+            int middle = e.Bounds.Height / 2;
             bool checkState = OnGetCheckState(e);
             Color bgColorEven = OnGetBackColorEven(e);
             Color bgColorOdd = OnGetBackColorOdd(e);
@@ -432,17 +432,17 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             Bitmap glyph = OnGetGlyph(e);
             Font font = OnGetFont(e);
 
-            Point CheckBoxPos = new Point(e.Bounds.X + 2 + _checkBoxImageOffsetX, e.Bounds.Y + (checkBoxYpos - 6) + _checkBoxImageOffsetY);
+            Point checkBoxPos = new Point(e.Bounds.X + 2 + _checkBoxImageOffsetX, e.Bounds.Y + (middle - 6) + _checkBoxImageOffsetY);
             // The glyph starts 17 pixels in, after the check box, and is centred on the row by
             // half its height; text starts after the glyph.
-            Point GlyphPos = new Point(e.Bounds.X + 17 + _glyphOffsetX,
-                e.Bounds.Y + (checkBoxYpos - (glyph == null ? 0 : glyph.Height / 2)) + _glyphOffsetY);
-            Rectangle TextRect = e.Bounds;
-            TextRect.X = e.Bounds.X + (glyph == null ? 0 : glyph.Width) + _textOffsetX + 17;
-            TextRect.Y = e.Bounds.Y + _textOffsetY;
+            Point glyphPos = new Point(e.Bounds.X + 17 + _glyphOffsetX,
+                e.Bounds.Y + (middle - (glyph == null ? 0 : glyph.Height / 2)) + _glyphOffsetY);
+            Rectangle textRect = e.Bounds;
+            textRect.X = e.Bounds.X + (glyph == null ? 0 : glyph.Width) + _textOffsetX + 17;
+            textRect.Y = e.Bounds.Y + _textOffsetY;
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
-                OnDrawSelected(e, font, TextRect, glyph == null ? Size.Empty : glyph.Size, itemText);
+                OnDrawSelected(e, font, textRect, glyph == null ? Size.Empty : glyph.Size, itemText);
             else
             {
                 e.Graphics.SmoothingMode = SmoothingMode.None;
@@ -450,15 +450,15 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 using (SolidBrush row = new SolidBrush(e.Index % 2 == 0 ? bgColorOdd : bgColorEven))
                     e.Graphics.FillRectangle(row, e.Bounds);
                 e.Graphics.SmoothingMode = Elrorio.Windows.Tools.ObteLor.Controls.Design.CurrentTheme.Theme.ControlSmoothing;
-                OnDrawText(e, font, TextRect, glyph == null ? Size.Empty : glyph.Size, itemText);
+                OnDrawText(e, font, textRect, glyph == null ? Size.Empty : glyph.Size, itemText);
             }
 
             // Check box and glyph are drawn after the background or selection so they stay on top.
-            DrawCheckBox(e.Graphics, CheckBoxPos, checkState);
+            DrawCheckBox(e.Graphics, checkBoxPos, checkState);
             if (glyph != null)
             {
-                if (Enabled) e.Graphics.DrawImageUnscaled(glyph, GlyphPos);
-                else ControlPaint.DrawImageDisabled(e.Graphics, glyph, GlyphPos.X, GlyphPos.Y, BackColor);
+                if (Enabled) e.Graphics.DrawImageUnscaled(glyph, glyphPos);
+                else ControlPaint.DrawImageDisabled(e.Graphics, glyph, glyphPos.X, glyphPos.Y, BackColor);
                 // Disposes the clone from OnGetGlyph.
                 glyph.Dispose();
             }
@@ -471,28 +471,28 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         /// </summary>
         public Bitmap ScaleImage(Bitmap bitmap, int maxWidth, int maxHeight)
         {
-            float ratio = (float)maxWidth / (float)maxHeight;
-            float btmRatio = (float)bitmap.Width / (float)bitmap.Height;
+            float maxRatio = (float)maxWidth / maxHeight;
+            float bitmapRatio = (float)bitmap.Width / bitmap.Height;
 
             Bitmap newImage = null;
-            int newWidth = bitmap.Width, newHeight = bitmap.Height;
+            int width = bitmap.Width, height = bitmap.Height;
 
-            if (newWidth <= maxWidth && newHeight <= maxHeight)
+            if (width <= maxWidth && height <= maxHeight)
                 return bitmap;
             else
             {
-                if (btmRatio >= ratio)
+                if (bitmapRatio >= maxRatio)
                 {
-                    float ratioHeight = (float)newWidth / maxWidth;
+                    float factor = (float)width / maxWidth;
                     // The factor is 1 only when the width already fits, and then the image is not
                     // too tall here, so the height keeps the ratio; 20x20 into 16x16 gives 1.25
                     // and 16x16.
-                    newImage = (ratioHeight == 1 && newHeight > maxHeight) ? new Bitmap(bitmap, maxWidth, maxHeight) : new Bitmap(bitmap, maxWidth, (int)(newHeight / ratioHeight));
+                    newImage = (factor == 1 && height > maxHeight) ? new Bitmap(bitmap, maxWidth, maxHeight) : new Bitmap(bitmap, maxWidth, (int)(height / factor));
                 }
                 else
                 {
-                    float ratioWidth = (float)newHeight / maxHeight;
-                    newImage = (ratioWidth == 1 && newWidth > maxWidth) ? new Bitmap(bitmap, maxWidth, maxHeight) : new Bitmap(bitmap, (int)(newWidth / ratioWidth), maxHeight);
+                    float factor = (float)height / maxHeight;
+                    newImage = (factor == 1 && width > maxWidth) ? new Bitmap(bitmap, maxWidth, maxHeight) : new Bitmap(bitmap, (int)(width / factor), maxHeight);
                 }
 
                 bitmap.Dispose();

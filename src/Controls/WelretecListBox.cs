@@ -148,12 +148,12 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
             e.Graphics.SmoothingMode = CurrentTheme.Theme.ControlSmoothing;
 
-            int c = 0;
+            int rowY = 0;
             int first = IndexFromPoint(0, 0);
             // Takes in the partly visible row at the bottom. For example, a height of 100 and
             // ItemHeight 16 give ceil(6.25) = 7 rows after the first visible one, capped at
             // Items.Count.
-            int last = (int)Math.Ceiling((double)ClientSize.Height / (double)ItemHeight) + first;
+            int last = (int)Math.Ceiling((double)ClientSize.Height / ItemHeight) + first;
             last = last > Items.Count ? Items.Count : last;
 
             SetMaxWidth(e.Graphics);
@@ -167,10 +167,10 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                     // Rows are laid out from the top of the client area, not from the item's own
                     // position. Each row is shifted left by the scroll offset and is as wide as
                     // the full extent so it fills the whole scrolled width.
-                    Rectangle r = new Rectangle(-_offsetX, c * ItemHeight, HorizontalExtent, ItemHeight);
-                    DrawItem(new DrawItemEventArgs(e.Graphics, this.Font, r, i,
+                    Rectangle itemRect = new Rectangle(-_offsetX, rowY * ItemHeight, HorizontalExtent, ItemHeight);
+                    DrawItem(new DrawItemEventArgs(e.Graphics, this.Font, itemRect, i,
                         SelectedIndices.Contains(i) ? DrawItemState.Selected : DrawItemState.None));
-                    c++;
+                    rowY++;
                 }
             }
             else
@@ -345,8 +345,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
         private void SetMaxWidth(Graphics gfx)
         {
-            int m = 0;
-            int h = 0;
+            int itemWidth = 0;
+            int maxWidth = 0;
 
             for (int i = 0; i < Items.Count; i++)
             {
@@ -355,24 +355,24 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
                 // Row width is text width plus both offsets plus glyph width. For example, text
                 // 120, offsets 4 and 2, and a 16-pixel glyph give 142.
-                m = (int)gfx.MeasureString(OnGetText(e), Font).Width + _textOffsetX + _glyphOffsetX + (glyph == null ? 0 : glyph.Width);
+                itemWidth = (int)gfx.MeasureString(OnGetText(e), Font).Width + _textOffsetX + _glyphOffsetX + (glyph == null ? 0 : glyph.Width);
 
                 if (glyph != null)
                     glyph.Dispose();
 
-                if (m > h)
-                    h = m;
+                if (itemWidth > maxWidth)
+                    maxWidth = itemWidth;
             }
 
             // When every row fits, the extent is clamped to the client width and the stored offset
             // is reset, so no stale horizontal shift is left behind.
-            if (h < ClientSize.Width)
+            if (maxWidth < ClientSize.Width)
             {
-                h = ClientSize.Width;
+                maxWidth = ClientSize.Width;
                 _offsetX = 0;
             }
 
-            HorizontalExtent = h;
+            HorizontalExtent = maxWidth;
         }
 
         private void DrawItem(DrawItemEventArgs e)
@@ -384,45 +384,45 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
             // Half the row height, rounded to even. A row height of 17 gives Math.Round(8.5M) = 8.
             // A 16-pixel glyph is then placed at the row top plus GlyphOffsetY.
-            int v = (int)Math.Round(e.Bounds.Height / 2M);
+            int middle = (int)Math.Round(e.Bounds.Height / 2M);
 
-            Color bkEven = OnGetBackColorEven(e);
-            Color bkOdd = OnGetBackColorOdd(e);
-            Color fgTxt = OnGetTextColor(e);
+            Color bgColorEven = OnGetBackColorEven(e);
+            Color bgColorOdd = OnGetBackColorOdd(e);
+            Color textColor = OnGetTextColor(e);
 
             Bitmap glyph = OnGetGlyph(e);
 
             Font font = OnGetFont(e);
 
-            Point p = new Point(e.Bounds.X + _glyphOffsetX, e.Bounds.Y + (v - (glyph == null ? 0 :
+            Point glyphPos = new Point(e.Bounds.X + _glyphOffsetX, e.Bounds.Y + (middle - (glyph == null ? 0 :
                 glyph.Height / 2)) + _glyphOffsetY);
 
-            Rectangle r = e.Bounds;
+            Rectangle textRect = e.Bounds;
             // The text starts after the glyph width plus TextOffsetX. The glyph's own X uses only
             // GlyphOffsetX, so the two offsets are independent.
-            r.X = e.Bounds.X + (glyph == null ? 0 : glyph.Width) + _textOffsetX;
-            r.Y = e.Bounds.Y + _textOffsetY;
+            textRect.X = e.Bounds.X + (glyph == null ? 0 : glyph.Width) + _textOffsetX;
+            textRect.Y = e.Bounds.Y + _textOffsetY;
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
-                OnDrawSelected(e, font, r, glyph == null ? Size.Empty : glyph.Size, text);
+                OnDrawSelected(e, font, textRect, glyph == null ? Size.Empty : glyph.Size, text);
             else
             {
                 e.Graphics.SmoothingMode = SmoothingMode.None;
 
-                using (SolidBrush row = new SolidBrush(e.Index % 2 == 0 ? bkOdd : bkEven))
+                using (SolidBrush row = new SolidBrush(e.Index % 2 == 0 ? bgColorOdd : bgColorEven))
                     e.Graphics.FillRectangle(row, e.Bounds);
 
                 e.Graphics.SmoothingMode = CurrentTheme.Theme.ControlSmoothing;
-                OnDrawText(e, font, r, glyph == null ? Size.Empty : glyph.Size, text);
+                OnDrawText(e, font, textRect, glyph == null ? Size.Empty : glyph.Size, text);
             }
 
             // The glyph is drawn after the background or selection so it is not painted over.
             if (glyph != null)
             {
                 if (Enabled)
-                    e.Graphics.DrawImageUnscaled(glyph, p);
+                    e.Graphics.DrawImageUnscaled(glyph, glyphPos);
                 else
-                    ControlPaint.DrawImageDisabled(e.Graphics, glyph, p.X, p.Y, this.BackColor);
+                    ControlPaint.DrawImageDisabled(e.Graphics, glyph, glyphPos.X, glyphPos.Y, this.BackColor);
 
                 glyph.Dispose();
             }
@@ -430,42 +430,42 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
         public Bitmap ScaleImage(Bitmap bitmap, int maxWidth, int maxHeight)
         {
-            float atm = (float)maxWidth / (float)maxHeight;
-            float bim = (float)bitmap.Width / (float)bitmap.Height;
+            float maxRatio = (float)maxWidth / maxHeight;
+            float bitmapRatio = (float)bitmap.Width / bitmap.Height;
 
-            Bitmap rimg = null;
+            Bitmap newImage = null;
 
-            int aw = bitmap.Width;
-            int ah = bitmap.Height;
+            int width = bitmap.Width;
+            int height = bitmap.Height;
 
-            if (aw > maxWidth || ah > maxHeight)
+            if (width > maxWidth || height > maxHeight)
             {
-                float sf;
+                float factor;
 
                 // Both sides are divided by the factor of the dimension that limits the size, so
                 // the aspect ratio stays. For example, 250x100 into 100x100 gives a divisor of 2.5
                 // and a result of 100x40, and 150x100 gives 1.5 and 100x66.
-                if (bim >= atm)
+                if (bitmapRatio >= maxRatio)
                 {
-                    sf = (float)aw / maxWidth;
+                    factor = (float)width / maxWidth;
 
-                    rimg = (sf == 1 && ah > maxHeight) ?
+                    newImage = (factor == 1 && height > maxHeight) ?
                         new Bitmap(bitmap, maxWidth, maxHeight) :
-                        new Bitmap(bitmap, maxWidth, (int)(ah / sf));
+                        new Bitmap(bitmap, maxWidth, (int)(height / factor));
                 }
                 else
                 {
-                    sf = (float)ah / maxHeight;
+                    factor = (float)height / maxHeight;
 
-                    rimg = (sf == 1 && aw > maxWidth) ?
+                    newImage = (factor == 1 && width > maxWidth) ?
                         new Bitmap(bitmap, maxWidth, maxHeight) :
-                        new Bitmap(bitmap, (int)(aw / sf), maxHeight);
+                        new Bitmap(bitmap, (int)(width / factor), maxHeight);
                 }
 
                 // The input bitmap is disposed only when a scaled copy is returned. Otherwise the
                 // same instance comes back to the caller.
                 bitmap.Dispose();
-                return rimg;
+                return newImage;
             }
             else
                 return bitmap;
