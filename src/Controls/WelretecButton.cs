@@ -33,7 +33,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         private System.ComponentModel.IContainer components = null;
         
         private System.Windows.Forms.VisualStyles.PushButtonState _state = System.Windows.Forms.VisualStyles.PushButtonState.Normal;
-        private System.Windows.Forms.VisualStyles.TrackBarThumbState _state2 = System.Windows.Forms.VisualStyles.TrackBarThumbState.Normal;
+        private System.Windows.Forms.VisualStyles.TrackBarThumbState _thumbState = System.Windows.Forms.VisualStyles.TrackBarThumbState.Normal;
         private WelretecToolTip _toolTip = new WelretecToolTip();
 
         //=========================================================================
@@ -173,7 +173,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 // The hover and press states are cleared first, so a checked button ends up
                 // Pressed and an unchecked one ends up Normal, even right after a click.
                 _state = System.Windows.Forms.VisualStyles.PushButtonState.Normal;
-                _state2 = System.Windows.Forms.VisualStyles.TrackBarThumbState.Normal;
+                _thumbState = System.Windows.Forms.VisualStyles.TrackBarThumbState.Normal;
                 
                 SetCheckedState();
                 Invalidate();
@@ -214,10 +214,10 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             // the renderer's right and bottom edge fall outside the control and are clipped.
             Rectangle rect = new Rectangle(ClientRectangle.Location, new Size(ClientSize.Width + 1, ClientSize.Height + 1));
             // A toolbar button gets no frame at rest. The frame is drawn only when _state is
-            // neither Normal nor Default and _state2 is not Normal.
+            // neither Normal nor Default and _thumbState is not Normal.
             if ((_buttonType == ButtonModeType.ToolbarButton) &&
                 ((_state == System.Windows.Forms.VisualStyles.PushButtonState.Normal) || (_state == System.Windows.Forms.VisualStyles.PushButtonState.Default) ||
-                (_state2 == System.Windows.Forms.VisualStyles.TrackBarThumbState.Normal)))
+                (_thumbState == System.Windows.Forms.VisualStyles.TrackBarThumbState.Normal)))
             { }
             else
             {
@@ -228,20 +228,20 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                         ButtonRenderer.DrawButton(e.Graphics, _useDropShadow ? ClientRectangle : rect, Enabled ? _state: System.Windows.Forms.VisualStyles.PushButtonState.Disabled);
                         break;
                     case Design.ButtonRenderStyle.Flat:
-                        TrackBarRenderer.DrawHorizontalThumb(e.Graphics, _useDropShadow ? ClientRectangle : rect, Enabled ? _state2 : System.Windows.Forms.VisualStyles.TrackBarThumbState.Disabled);
+                        TrackBarRenderer.DrawHorizontalThumb(e.Graphics, _useDropShadow ? ClientRectangle : rect, Enabled ? _thumbState : System.Windows.Forms.VisualStyles.TrackBarThumbState.Disabled);
                         break;
                 }
             }
 
             int imageWidth = 0;
-            int imageHeight = 0;
+            int imageTop = 0;
 
             if (Image != null)
             {
                 imageWidth = Image.Width;
-                // This is the top edge that centres the image vertically, not its height. With a
+                // The top edge that centres the image vertically. With a
                 // client height of 24 and an image of 16: 12 - 8 = 4.
-                imageHeight = (ClientSize.Height / 2) - (Image.Height / 2);
+                imageTop = (ClientSize.Height / 2) - (Image.Height / 2);
             }
             
             Rectangle textRect = ClientRectangle;
@@ -259,9 +259,9 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             
             // A checked PushButton shows PushButtonImage, falling back to Image when none is set.
             if ((_buttonType == ButtonModeType.PushButton) && (_checked))
-                DrawImage(_pushButtonImage == null ? (Bitmap)Image : _pushButtonImage, e.Graphics, xStart, imageHeight);
+                DrawImage(_pushButtonImage == null ? (Bitmap)Image : _pushButtonImage, e.Graphics, xStart, imageTop);
             else
-                DrawImage((Bitmap)Image, e.Graphics, xStart, imageHeight);
+                DrawImage((Bitmap)Image, e.Graphics, xStart, imageTop);
 
             if (Enabled)
                 Design.CurrentTheme.Theme.DrawStyledText(e.Graphics, Font, Text, StringAlignment.Center, textRect,
@@ -277,14 +277,14 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         {
             base.OnEnter(e);
             _state = System.Windows.Forms.VisualStyles.PushButtonState.Default;
-            _state2 = System.Windows.Forms.VisualStyles.TrackBarThumbState.Normal;
+            _thumbState = System.Windows.Forms.VisualStyles.TrackBarThumbState.Normal;
         }
         //---------------------------------------------------
         protected override void OnLeave(EventArgs e)
         {
             base.OnLeave(e);
             _state = System.Windows.Forms.VisualStyles.PushButtonState.Normal;
-            _state2 = System.Windows.Forms.VisualStyles.TrackBarThumbState.Normal;
+            _thumbState = System.Windows.Forms.VisualStyles.TrackBarThumbState.Normal;
             SetCheckedState();
         }
         //---------------------------------------------------
@@ -292,7 +292,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         {
             base.OnMouseEnter(e);
             _state = System.Windows.Forms.VisualStyles.PushButtonState.Hot;
-            _state2 = System.Windows.Forms.VisualStyles.TrackBarThumbState.Hot;
+            _thumbState = System.Windows.Forms.VisualStyles.TrackBarThumbState.Hot;
         }
         //---------------------------------------------------
         protected override void OnMouseLeave(EventArgs e)
@@ -300,7 +300,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             base.OnMouseLeave(e);
             // A focused button falls back to Default rather than Normal when the mouse leaves.
             _state = Focused ? System.Windows.Forms.VisualStyles.PushButtonState.Default : System.Windows.Forms.VisualStyles.PushButtonState.Normal;
-            _state2 = System.Windows.Forms.VisualStyles.TrackBarThumbState.Normal;
+            _thumbState = System.Windows.Forms.VisualStyles.TrackBarThumbState.Normal;
             // This is repeated after the state changes so a checked toggle or radio button stays
             // drawn as Pressed.
             SetCheckedState();
@@ -310,7 +310,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         {
             base.OnMouseDown(e);
             _state = System.Windows.Forms.VisualStyles.PushButtonState.Pressed;
-            _state2 = System.Windows.Forms.VisualStyles.TrackBarThumbState.Pressed;
+            _thumbState = System.Windows.Forms.VisualStyles.TrackBarThumbState.Pressed;
             _allowCheckChange = true;
             SetCheckedState();
         }
@@ -319,7 +319,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         {
             base.OnMouseUp(e);
             _state = System.Windows.Forms.VisualStyles.PushButtonState.Hot;
-            _state2 = System.Windows.Forms.VisualStyles.TrackBarThumbState.Hot;
+            _thumbState = System.Windows.Forms.VisualStyles.TrackBarThumbState.Hot;
             
             // Only a left-button release over the button is a click that changes the check.
             bool click = e.Button == MouseButtons.Left && ClientRectangle.Contains(e.Location);
@@ -390,7 +390,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             if (((_buttonType == ButtonModeType.PushButton) || (_buttonType == ButtonModeType.RadioButton)) && (_checked))
             {
                 _state = System.Windows.Forms.VisualStyles.PushButtonState.Pressed;
-                _state2 = System.Windows.Forms.VisualStyles.TrackBarThumbState.Pressed;
+                _thumbState = System.Windows.Forms.VisualStyles.TrackBarThumbState.Pressed;
             }
         }
         //--------------------------------------------------------
