@@ -126,13 +126,13 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
             // Centres text vertically. For a 22-pixel row and a 15-pixel font: 11 - 8 (7.5 rounded
             // away from zero) puts text 3 pixels below the top, before TextOffsetY.
-            int pixelsPerItem = (e.Bounds.Height/2);
-            int fontHeight = (int)Math.Round((decimal)this.Font.Height / 2, 0, MidpointRounding.AwayFromZero);
+            int halfItemHeight = (e.Bounds.Height/2);
+            int halfFontHeight = (int)Math.Round((decimal)this.Font.Height / 2, 0, MidpointRounding.AwayFromZero);
             Color backColorEven = OnGetBackColorEven(e);
             Color backColorOdd = OnGetBackColorOdd(e);
             Color textColor = OnGetTextColor(e);
 
-            Point textLocation = new Point(e.Bounds.X + _textOffsetX, e.Bounds.Y + (pixelsPerItem - fontHeight) + _textOffsetY);
+            Point textLocation = new Point(e.Bounds.X + _textOffsetX, e.Bounds.Y + (halfItemHeight - halfFontHeight) + _textOffsetY);
 
             // An exact match, not a flag test, marks the closed edit area, which gets one flat
             // colour instead of alternating rows.

@@ -132,12 +132,12 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 		/// <param name="gfx">The <see cref="Graphics" /> object to draw with.</param>
 		private void DrawControlBase(Graphics gfx)
 		{
-			// a1 and a2 are the same outline at offset 0. a is inset one pixel for the inner
-			// border line, and t is the caption bar shape.
-			var a1 = GetPath(0);
-			var a2 = GetPath(0);
-			var a = GetPath(1);
-			var t = GetTextBarPath(1, _textBarHeight);
+			// outerPath and borderPath are the same outline at offset 0. innerPath is inset one pixel
+			// for the inner border line.
+			var outerPath = GetPath(0);
+			var borderPath = GetPath(0);
+			var innerPath = GetPath(1);
+			var textBarPath = GetTextBarPath(1, _textBarHeight);
 
 			var outerBorder = new Pen(CurrentTheme.Theme.ControlBorderOuterColor);
 			outerBorder.Width = CurrentTheme.Theme.ControlBorderOuterWidth;
@@ -154,7 +154,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 			// Paint order matters: outer border, background, caption bar, main border, inner
 			// border. Each later layer covers the earlier ones, so the borders stay visible over
 			// the fills.
-			gfx.DrawPath(outerBorder, a1);
+			gfx.DrawPath(outerBorder, outerPath);
 
 			LinearGradientBrush drawBrush;
 			if (Enabled)
@@ -168,7 +168,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 					CurrentTheme.Theme.GroupBoxBackColorBeginDisabled,
 					CurrentTheme.Theme.GroupBoxBackColorEndDisabled, CurrentTheme.Theme.GroupBoxBackColorAngle);
 
-			gfx.FillPath(drawBrush, a2);
+			gfx.FillPath(drawBrush, borderPath);
 
 			var beginColor = Enabled
 				? CurrentTheme.Theme.GroupBoxHeaderBackColorBeginEnabled
@@ -181,23 +181,23 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 			// The gradient starts at the first point of the bar path and spans the full width and
 			// bar height, so it follows the bar whether it sits at the top or the bottom.
 			var topBrush = new LinearGradientBrush(
-				new RectangleF(t.PathPoints[0].X, t.PathPoints[0].Y, Width, _textBarHeight),
+				new RectangleF(textBarPath.PathPoints[0].X, textBarPath.PathPoints[0].Y, Width, _textBarHeight),
 				beginColor,
 				endColor, CurrentTheme.Theme.GroupBoxHeaderBackColorAngle);
 
-			gfx.FillPath(topBrush, t);
-			gfx.DrawPath(drawPen, a2);
-			gfx.DrawPath(innerBorder, a);
+			gfx.FillPath(topBrush, textBarPath);
+			gfx.DrawPath(drawPen, borderPath);
+			gfx.DrawPath(innerBorder, innerPath);
 
 			drawBrush.Dispose();
 			topBrush.Dispose();
 			outerBorder.Dispose();
 			drawPen.Dispose();
 			innerBorder.Dispose();
-			a1.Dispose();
-			a2.Dispose();
-			a.Dispose();
-			t.Dispose();
+			outerPath.Dispose();
+			borderPath.Dispose();
+			innerPath.Dispose();
+			textBarPath.Dispose();
 		}
 
 		/// <summary>Gets the path.</summary>
