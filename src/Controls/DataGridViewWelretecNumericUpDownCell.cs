@@ -140,19 +140,19 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
         private void DrawTriangle(Graphics gfx, System.Drawing.Rectangle rect, bool top)
         {
-            Point[] points = new Point[3];
-            points[0] = new Point(rect.Left + rect.Width / 2, rect.Top);
-            points[1] = new Point(rect.Left, rect.Bottom);
-            points[2] = new Point(rect.Right, rect.Bottom);
+            Point[] topArrow = new Point[3];
+            topArrow[0] = new Point(rect.Left + rect.Width / 2, rect.Top);
+            topArrow[1] = new Point(rect.Left, rect.Bottom);
+            topArrow[2] = new Point(rect.Right, rect.Bottom);
 
-            Point[] points2 = new Point[3];
-            points2[0] = new Point(rect.Left + (rect.Width / 2), rect.Bottom);
-            points2[1] = new Point(rect.Left, rect.Top);
-            points2[2] = new Point(rect.Right, rect.Top);
+            Point[] bottomArrow = new Point[3];
+            bottomArrow[0] = new Point(rect.Left + (rect.Width / 2), rect.Bottom);
+            bottomArrow[1] = new Point(rect.Left, rect.Top);
+            bottomArrow[2] = new Point(rect.Right, rect.Top);
             // Enabled arrows are half-transparent black (alpha 128), so they blend with the button
             // fill. Disabled arrows take the theme's disabled text colour.
             using (SolidBrush brush = new SolidBrush((Enabled) ? System.Drawing.Color.FromArgb(128, System.Drawing.Color.Black) : CurrentTheme.Theme.ControlTextForeColorDisabled))
-                gfx.FillPolygon(brush, (top) ? points : points2);
+                gfx.FillPolygon(brush, (top) ? topArrow : bottomArrow);
         }
     }
 

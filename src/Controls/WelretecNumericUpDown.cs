@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms.VisualStyles;
-using System.Data;
 using System.Windows.Forms;
 using Elrorio.Windows.Tools.ObteLor.Controls.Design;
 using Elrorio.Windows.Tools.ObteLor.Objects;
@@ -132,8 +131,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         {
             e.Graphics.Clear(Color.White);
 
-            Rectangle rect1 = GetButtonRectangle(true);
-            Rectangle rect2 = GetButtonRectangle(false);
+            Rectangle upRect = GetButtonRectangle(true);
+            Rectangle downRect = GetButtonRectangle(false);
             // Width - 1 and Height - 2 keep the right and bottom border lines inside the client
             // area.
             Rectangle border = new Rectangle(0, 0, this.ClientSize.Width - 1, this.ClientSize.Height - 2);
@@ -144,27 +143,27 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
             //Check to see if this should ignore it's less than perfect height
             if (!_ignoreHeight)
-                rect2.Y += 1;
+                downRect.Y += 1;
 
             if (BorderStyle != BorderStyle.None)
                 e.Graphics.DrawRectangle(pen, border);
 
-            DrawButton(e.Graphics, rect1, _topState, pen);
-            DrawButton(e.Graphics, rect2, _bottomState, pen);
+            DrawButton(e.Graphics, upRect, _topState, pen);
+            DrawButton(e.Graphics, downRect, _bottomState, pen);
 
             // These insets shrink the button rectangles to arrow size. For a 16x9 top button at
             // X=W-17, the arrow box becomes X=W-13, Y=2, 8x5. The bottom one becomes X=W-12, Y=12,
             // 7x4.
-            rect1.Width -= 4;
-            rect1.X += 2;
-            rect1.Inflate(-2, -2);
-            rect2.Width -= 3;
-            rect2.Height += 1;
-            rect2.X += 2;
-            rect2.Inflate(-3, -3);
+            upRect.Width -= 4;
+            upRect.X += 2;
+            upRect.Inflate(-2, -2);
+            downRect.Width -= 3;
+            downRect.Height += 1;
+            downRect.X += 2;
+            downRect.Inflate(-3, -3);
 
-            DrawTriangle(e.Graphics, rect1, true);
-            DrawTriangle(e.Graphics, rect2, false);
+            DrawTriangle(e.Graphics, upRect, true);
+            DrawTriangle(e.Graphics, downRect, false);
 
             pen.Dispose();
         }
@@ -331,7 +330,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
         /// </summary>
         private void DrawValue(Graphics gfx)
         {
-            SolidBrush sb = new SolidBrush(ForeColor);
+            SolidBrush sb;
 
             float x = 2;
 
