@@ -48,11 +48,9 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             // is not this cell's RowIndex. Throws here unless it is a string or null.
             string str = (string)formattedValue;
 
-            float stringx = (cellBounds.Width / 2) - ((int)Math.Ceiling(graphics.MeasureString(str, this.DataGridView.Font).Width) / 2);
             // Centres the text vertically using integer halves. For a 22-pixel cell and 13.4-pixel
             // text: 11 - 14 / 2 = 4.
             float stringy = (cellBounds.Height / 2) - ((int)Math.Ceiling(graphics.MeasureString(str, this.DataGridView.Font).Height) / 2);
-            PointF pt = new PointF((float)cellBounds.X, (float)cellBounds.Y + stringy);
             
             if ((elementState & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected)
             {
@@ -61,7 +59,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 // over base text.
                 base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, null, null, errorText, cellStyle,  advancedBorderStyle, paintParts);
 
-                CurrentTheme.Theme.DrawStyledText(graphics, this.DataGridView.Font, str, (float)cellBounds.X, (float)cellBounds.Y + stringy, CurrentTheme.Theme.ControlSelectionTextStyle,CurrentTheme.Theme.ControlSelectionTextForeColor, CurrentTheme.Theme.ControlSelectionTextBackColor);
+                CurrentTheme.Theme.DrawStyledText(graphics, this.DataGridView.Font, str, cellBounds.X, cellBounds.Y + stringy, CurrentTheme.Theme.ControlSelectionTextStyle,CurrentTheme.Theme.ControlSelectionTextForeColor, CurrentTheme.Theme.ControlSelectionTextBackColor);
             }
             else
             {
