@@ -69,8 +69,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
             {
                 AutoSize = false;
                 Height = 25;
-                foreach (object o in Items)
-                    if (o is ToolStripItem) (o as ToolStripItem).Margin = new System.Windows.Forms.Padding(1, 1, 0, 2);
+                foreach (ToolStripItem item in Items)
+                    item.Margin = new System.Windows.Forms.Padding(1, 1, 0, 2);
                 Items[0].Margin = new System.Windows.Forms.Padding(8, 1, 0, 2);
             }
             else
@@ -81,15 +81,14 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 // the drop shadow; height 35 leaves 27 pixels for the toolbar and 8 for the
                 // shadow.
                 base.Padding = new System.Windows.Forms.Padding(0, 0, 0, 8);
-                foreach (object o in Items)
-                    if (o is ToolStripItem) (o as ToolStripItem).Margin = new System.Windows.Forms.Padding(1, 2, 0, 2);
+                foreach (ToolStripItem item in Items)
+                    item.Margin = new System.Windows.Forms.Padding(1, 2, 0, 2);
                 Items[0].Margin = new System.Windows.Forms.Padding(8, 2, 0, 2);
             }
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Pen _roundedPen = null;
             Rectangle tsArea = new Rectangle(0, 0, Bounds.Width, Bounds.Height);
             Point StartPoint = new Point(0, this.ClientSize.Height - 1);
             Point EndPoint = new Point(this.ClientSize.Width, this.ClientSize.Height - 1);
@@ -111,11 +110,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
             switch (_style)
             {
-                case ToolStripStyle.Rounded:
-                    _roundedPen = new Pen(VisualStyleInformation.TextControlBorder);
-                    break;
                 case ToolStripStyle.Straight:
-                    _roundedPen = new Pen(Color.Transparent);
                     // Straight style: a white line along the top and a border-coloured line along
                     // the bottom of the toolbar area, above any shadow.
                     Point pStart = new Point(0, 0);
@@ -128,7 +123,6 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                         e.Graphics.DrawLine(bottom, pStart, pEnd);
                     break;
             }
-            _roundedPen.Dispose();
             // Base painting runs after the background and shadow so the items are drawn over them;
             // the lines below run after it so they cover the bottom pixel row the renderer
             // painted.
