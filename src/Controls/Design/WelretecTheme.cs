@@ -2061,9 +2061,6 @@ break;
 }
 private void DrawSelectionRounded(Graphics graphics, Rectangle rectangle)
 {
-ProfessionalColorTable colors = new ProfessionalColorTable();
-if (WelretecVisualStyle.UserStyle)
-colors = new WelretecVisualStyle();
 // The colours come from CurrentTheme.Theme, not from this instance. A theme that is not the
 // current one still draws rounded selections in the current theme's selection colours.
 DrawSelectionRounded(graphics, rectangle, CurrentTheme.Theme.ControlSelectionForeColor, CurrentTheme.Theme.ControlSelectionBackColor, CurrentTheme.Theme.ControlSelectionBorderColor);
@@ -2084,7 +2081,6 @@ borderPath.AddArc(rectangle.Right - outerDiameter, rectangle.Y, radius, radius, 
 borderPath.AddArc(rectangle.Right - outerDiameter, rectangle.Bottom - outerDiameter, radius, radius, 0, 90);
 borderPath.AddArc(rectangle.X, rectangle.Bottom - outerDiameter, radius, radius, 90, 90);
 borderPath.CloseFigure();
-radius = 4;
 // Using radius + 2 moves the inner path one more pixel in on the right and bottom. This matches
 // the +1 shift on the left and top, so the highlight runs one pixel inside the border on every
 // side.
@@ -2242,16 +2238,16 @@ return font;
 /// </summary>
 public SizeF GetTextSize(TextRenderStyle style, Font font, Graphics gfx, string text)
 {
-SizeF size = new Size();
-Font bold = null;
+SizeF size = new SizeF();
+Font measureFont;
 if (style == TextRenderStyle.EmbossedBold || style == TextRenderStyle.OutlinedBold)
-bold = new Font(font.FontFamily, font.Size, FontStyle.Bold, font.Unit);
+measureFont = new Font(font.FontFamily, font.Size, FontStyle.Bold, font.Unit);
 else
-bold = new Font(font.FontFamily, font.Size, FontStyle.Regular, font.Unit);
+measureFont = new Font(font.FontFamily, font.Size, FontStyle.Regular, font.Unit);
 size.Width = gfx.MeasureString(text, font).Width;
-size.Height = gfx.MeasureString(text, bold).Height;
-if (bold != null)
-bold.Dispose();
+size.Height = gfx.MeasureString(text, measureFont).Height;
+if (measureFont != null)
+measureFont.Dispose();
 return size;
 }
 /// <summary>
