@@ -35,15 +35,15 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects
 			this._vertices[3] = new System.Drawing.PointF(position.X, copyRect.Height * scale.Y + _vertices[0].Y);
 			// Dividing by the uploaded (padded) texture size turns pixels into 0..1 coordinates.
 			// Example: X=32, Width=32 on a 128-wide texture gives u from 0.25 to 0.5.
-			float x = (float)(copyRect.X / texture.TextureWidth * 1.0);
-			float y = (float)(copyRect.Y / texture.TextureHeight * 1.0);
-			float width = (float)(copyRect.Right / texture.TextureWidth * 1.0);
-			float height = (float)(copyRect.Bottom / texture.TextureHeight * 1.0);
-			this._textureCoordinates[0] = new System.Drawing.PointF(x, y);
+			float left = copyRect.X / texture.TextureWidth;
+			float top = copyRect.Y / texture.TextureHeight;
+			float right = copyRect.Right / texture.TextureWidth;
+			float bottom = copyRect.Bottom / texture.TextureHeight;
+			this._textureCoordinates[0] = new System.Drawing.PointF(left, top);
 			// The sampled region is copyRect whatever the scale.
-			this._textureCoordinates[1] = new System.Drawing.PointF(width, y);
-			this._textureCoordinates[2] = new System.Drawing.PointF(width, height);
-			this._textureCoordinates[3] = new System.Drawing.PointF(x, height);
+			this._textureCoordinates[1] = new System.Drawing.PointF(right, top);
+			this._textureCoordinates[2] = new System.Drawing.PointF(right, bottom);
+			this._textureCoordinates[3] = new System.Drawing.PointF(left, bottom);
 		}
 	}
 }
