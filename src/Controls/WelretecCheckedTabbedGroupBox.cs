@@ -278,7 +278,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 				_alphaAmount = 5;
                 // Steps to the next status line after a full fade-out and wraps to 0 past the last
                 // line; with one line the index stays 0.
-                _statusBarLineIndex = _statusBarLineIndex + 1 <= _statusBarLines.Count - 1 ? _statusBarLineIndex = _statusBarLineIndex + 1 : 0;
+                _statusBarLineIndex = _statusBarLineIndex + 1 <= _statusBarLines.Count - 1 ? _statusBarLineIndex + 1 : 0;
 			}
 			Invalidate();
 		}
@@ -355,11 +355,10 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
 			SizeF headerSize = CurrentTheme.Theme.GetTextSize(CurrentTheme.Theme.GroupBoxTextStyle, Font, e.Graphics, base.Text);
 			Int32 cornerRadius = CurrentTheme.Theme.ControlCornerRadius;
-			Int32 cornerDiameter = cornerRadius * 2;
 
 			// Example: Margin.Top 3 and corner radius 4 give ceiling((3 + 13) / 2) = 8 as the
 			// header's vertical center.
-			Int32 centerY = (Int32)Math.Ceiling(((Decimal)Margin.Top + ((Decimal)cornerRadius * 2 + (Decimal)5)) / 2);
+			Int32 centerY = (Int32)Math.Ceiling(((Decimal)Margin.Top + ((Decimal)cornerRadius * 2 + 5)) / 2);
 			// The first branch can never be taken for a non-negative radius, so X is three radii,
 			// 12 for radius 4.
 			Single pointX = 0 > cornerRadius * 2 ? cornerRadius : cornerRadius * 2 + cornerRadius;
@@ -389,14 +388,14 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 		private void DrawControlBase(Graphics gfx)
 		{
 			SizeF headerSize = CurrentTheme.Theme.GetTextSize(CurrentTheme.Theme.GroupBoxTextStyle, Font, gfx, base.Text);
-			Size tabIntervals = new Size((Int32)headerSize.Width, (Int32)headerSize.Height);
+			Size textSize = new Size((Int32)headerSize.Width, (Int32)headerSize.Height);
 
 			// A tab outline is drawn only when there is header text; empty text gives a plain
 			// rounded box.
-			GraphicsPath tabbedPath = base.Text == String.Empty ? GetStandardPath(0) : GetTabbedPath(0, tabIntervals);
-			GraphicsPath tabbedFill = base.Text == String.Empty ? GetStandardPath(0) : GetTabbedPath(0, tabIntervals);
+			GraphicsPath tabbedPath = base.Text == String.Empty ? GetStandardPath(0) : GetTabbedPath(0, textSize);
+			GraphicsPath tabbedFill = base.Text == String.Empty ? GetStandardPath(0) : GetTabbedPath(0, textSize);
 			// Offset 1 shifts the shadow path one pixel inward from the border path.
-			GraphicsPath tabbedShadow = base.Text == String.Empty ? GetStandardPath(1) : GetTabbedPath(1, tabIntervals);
+			GraphicsPath tabbedShadow = base.Text == String.Empty ? GetStandardPath(1) : GetTabbedPath(1, textSize);
 
 			Pen outerBorderPen = new Pen(CurrentTheme.Theme.ControlBorderOuterColor);
 			outerBorderPen.Width = CurrentTheme.Theme.ControlBorderOuterWidth;
@@ -471,7 +470,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
 			// The minimum width follows the header text on every paint, so the tab cannot be made
 			// narrower than its text plus three corner radii.
-			MinimumSize = new Size(Convert.ToInt32(tabIntervals.Width + CurrentTheme.Theme.ControlCornerRadius * 3), 0);
+			MinimumSize = new Size(textSize.Width + CurrentTheme.Theme.ControlCornerRadius * 3, 0);
 		}
 		/// <summary>
 		/// Calculates the path if text is present.
@@ -686,8 +685,6 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
 		private String GetResizedText(String text)
 		{
-			Int32 cornerRadius = CurrentTheme.Theme.ControlCornerRadius;
-
 			// Removes one character at a time from the end until the text plus "..." fits; if
 			// nothing fits, the result is "..." alone.
 			for (Int32 n = text.Length - 1; n > -1; n--)

@@ -353,7 +353,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 
 				//Set next status line index
 				_statusBarLineIndex = (_statusBarLineIndex + 1) <= _statusBarLines.Count - 1
-									 ? _statusBarLineIndex = _statusBarLineIndex + 1
+									 ? _statusBarLineIndex + 1
 									 : 0;
 			}
 			//Update display
@@ -537,8 +537,8 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 			#endregion Dispose Objects
 
 			//Set the minimum possible size
-			MinimumSize = new Size(Convert.ToInt32(size.Width +
-												   (CurrentTheme.Theme.ControlCornerRadius*3)),
+			MinimumSize = new Size(size.Width +
+												   (CurrentTheme.Theme.ControlCornerRadius*3),
 								   0);
 		}
 
@@ -718,7 +718,6 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
 		private string GetResizedText(string text)
 		{
 			//Trim off characters until text fits
-			int cornerRadius = CurrentTheme.Theme.ControlCornerRadius;
 			for(int i = text.Length - 1; i > -1; i--)
 			{
 				// Removes one character at a time from the end until the text plus "..." fits. If
