@@ -45,7 +45,7 @@ namespace Elrorio.Windows.Tools.ObteLor.Controls
                 _toolTipText = value;
                 // The same text is set on the container, the combo box and the button, so the
                 // tooltip appears whichever one the pointer is over.
-                _toolTip.SetToolTip((this as Control), value);
+                _toolTip.SetToolTip(this, value);
                 _toolTip.SetToolTip(cboMain, value);
                 _toolTip.SetToolTip(btnMain, value);
             }
