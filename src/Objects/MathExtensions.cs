@@ -30,17 +30,17 @@ namespace Elrorio.Windows.Tools.ObteLor.Objects
         /// Determines the smallest power of the given base that is not less than the given number.
         /// </summary>
         /// <param name="number">Number to reach.</param>
-        /// <param name="power">Base that is repeatedly multiplied.</param>
+        /// <param name="factor">Base that is repeatedly multiplied.</param>
         /// <returns>The smallest power of the base that is not less than the number.</returns>
-        public static int Pow(int number, int power)
+        public static int Pow(int number, int factor)
         {
             int p = 1;
 
-            // For number 10 and power 2 the result is 16. A number of 1 or less returns 1. When
-            // number exceeds 1, power must be at least 2, or the loop never ends.
+            // For number 10 and factor 2 the result is 16. A number of 1 or less returns 1. When
+            // number exceeds 1, factor must be at least 2, or the loop never ends.
             while (p < number)
             {
-                p *= power;
+                p *= factor;
             }
 
             return p;
